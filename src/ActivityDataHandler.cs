@@ -1,0 +1,10 @@
+public class ActivityDataHandler:SimpleDataHandler<ActivityConfigRoot,ActivityDataRoot,ActivityDataHandler>
+{
+    public override string module
+    {
+        get
+        {
+            return "activity";
+        }
+    }
+}

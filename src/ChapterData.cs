@@ -1,0 +1,3 @@
+public class ChapterData : SimpleChapterData<ChapterConfig, ChapterData>
+{
+}

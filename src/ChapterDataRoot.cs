@@ -1,0 +1,3 @@
+public class ChapterDataRoot : SimpleChapterDataRoot<ChapterConfig, ChapterData, ChapterConfigRoot>
+{
+}

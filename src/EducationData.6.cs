@@ -1,0 +1,4 @@
+public partial class EducationData
+{
+    public DialogueConfigRoot dialogueConfigRoot { get { return ConfigHandler<DialogueDataHandler>.Instance.configRoot; } }
+}

@@ -1,0 +1,10 @@
+namespace FenvaDex.Union
+{
+    /// <summary>
+    /// Base ad class. 
+    /// </summary>
+    public class BaseMediationAd
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using Config;
+using GameLib;
+
+public class IdolDataHandler: SimpleDataHandler<IdolConfigRoot, IdolDataRoot, IdolDataHandler>
+{
+    public override string module {
+        get { return "idol"; }
+    }
+}

@@ -1,0 +1,9 @@
+using Config;
+using GameLib;
+
+public class MarketDataHandler: SimpleDataHandler<MarketConfigRoot, MarketDataRoot, MarketDataHandler>
+{
+    public override string module {
+        get { return "market"; }
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+using GameLib.Log;
+using FairyGUI;
+using DG.Tweening;
+using GameLib.Utils;
+
+public class NPCDialogueStep : NPCGuideStep
+{
+    private bool _doPrepare = false;
+
+    public override void StepPrepare()
+    {
+        if (!_doPrepare)
+        {
+            _doPrepare = true;
+            if (_isDestroyed)
+            {
+                return;
+            }
+            base.StepPrepare();
+        }
+    }
+
+    public override void StepComplete()
+    {
+        this._doPrepare = false;
+        base.StepComplete();
+    }
+
+    public override void StepEnd()
+    {
+        this._doPrepare = false;
+        base.StepEnd();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NPCTextType
+{
+    public static string NPCTextTypeNPC = "npc";
+}

@@ -1,0 +1,9 @@
+using Config;
+using GameLib;
+
+public class PrizeDataHandler: SimpleDataHandler<PrizeConfigRoot, PrizeDataRoot, PrizeDataHandler>
+{
+    public override string module {
+        get { return "prize"; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+public class PrizePoolConfig : NSConfigObject
+{
+    public SimpleSequenceConfig pool { get; private set; }
+
+    public override void initializeByParameters(Dictionary<string, object> parameters)
+    {
+        base.initializeByParameters(parameters);
+
+        pool = new SimpleSequenceConfig();
+        pool.initialize(parameters.dictionaryValue("pool"));
+    }
+}

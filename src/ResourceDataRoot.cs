@@ -1,0 +1,3 @@
+public class ResourceDataRoot : SimpleDataRoot<ResourceConfig, ResourceData, ResourceConfigRoot>
+{
+}

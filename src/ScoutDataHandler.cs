@@ -1,0 +1,9 @@
+using Config;
+using GameLib;
+
+public class ScoutDataHandler: SimpleDataHandler<ScoutConfigRoot, ScoutDataRoot, ScoutDataHandler>
+{
+    public override string module {
+        get { return "scout"; }
+    }
+}

@@ -1,0 +1,9 @@
+using Config;
+using GameLib;
+
+public class StoryDataHandler: SimpleDataHandler<StoryConfigRoot, StoryDataRoot, StoryDataHandler>
+{
+    public override string module {
+        get { return "story"; }
+    }
+}

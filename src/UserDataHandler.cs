@@ -1,0 +1,9 @@
+using Config;
+using GameLib;
+
+public class UserDataHandler: SimpleDataHandler<UserConfig, UserData, UserDataHandler>
+{
+    public override string module {
+        get { return "user"; }
+    }
+}
