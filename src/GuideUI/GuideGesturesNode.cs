@@ -2,6 +2,16 @@ using FairyGUI;
 
 namespace GuideUI
 {
+    public enum GesturesType
+    {
+        Left = 0,
+        Right,
+        Top,
+        Down,
+        LeftOblique,
+        TopLocation,
+    }
+
     public class GuideGesturesNode : GComponent
     {
         bool _hadGestures;

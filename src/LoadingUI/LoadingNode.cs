@@ -6,20 +6,6 @@ using FairyGUI.Utils;
 
 namespace LoadingUI
 {
-    public enum LoadingStep : int {
-        StepNone = 0,
-        StepInitSDK,
-        StepLoadInitAsset,
-        StepShowLabel,
-        StepCheckLocalData,
-        StepNTP,
-        StepLogin,
-        StepCheckGuide,
-        StepInitScene,
-        StepReplaceScene,
-        StepFinish,
-    }
-
     public class LoadingNode : GComponent {
         public static Dictionary<LoadingStep,string> loadingStepDesc = new Dictionary<LoadingStep, string>() {
             {LoadingStep.StepInitSDK, "初始化SDK"},
