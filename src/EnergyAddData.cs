@@ -36,7 +36,7 @@ public class EnergyAddData : UnitSimpleData<EnergyAddConfig>
 
 		refreshObject = new UpdateTimeObject();
 		refreshObject.name = $"{nameof(EnergyAddData)}.{nameof(refreshObject)}";
-		refreshObject.type = UpdateTimeType.day;
+		refreshObject.type = UpdateTimeType.Day;
 		refreshObject.refreshDay = 1;
 		refreshObject.startEvent += startEvent;
 	}

@@ -1,4 +1,3 @@
-using HelloWorldPackage;
 using FenvaDex.Union;
 using LightGameSdkHelper;
 using UnityEngine.SceneManagement;

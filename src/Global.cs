@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using FairyGUI;
-using GameAsset;
 using GameHTTP;
 using UnityEngine;
 using GameLib;
 using GameLib.NotificationCenter;
 using GameSDK;
 using CommonUI;
-using Protocol;
 using SRDebugger.Services;
 using UnityEngine.SceneManagement;
 using EducationUI;

@@ -7,6 +7,34 @@ public enum DBType
     Sqlite = 1
 }
 
+/// <summary>
+/// A store of string values by key (one value a table of the game).
+/// </summary>
+public interface IDatabaseAccess
+{
+    void registerKey(string[] keys);
+
+    void openDB();
+
+    void closeDB();
+
+    void dropDB();
+
+    void clearDB();
+
+    string getValue(string key);
+
+    void setValue(string key, string value);
+
+    void removeValue(string key);
+
+    void saveDB();
+
+    Dictionary<string, object> exportDB();
+
+    void update(float dt);
+}
+
 public class DatabaseAccess : IDatabaseAccess
 {
     private IDatabaseAccess _db;

@@ -28,14 +28,6 @@ public class LGSDKManager : MonoBehaviour
     public bool initialized { get; private set; }
     public string androidChannel { get; private set; }
 
-    public LightGameSDK lightGame
-    {
-        get
-        {
-            return LightGameSdkHelper.LightGameSDK;
-        }
-    }
-
     public static void InitManager()
     {
         var handler = typeof(LGSDKManager);
@@ -192,7 +184,7 @@ public class LGSDKManager : MonoBehaviour
     {
         get
         {
-            return lightGame.GetMediationAdService();
+            return LightGameSDK.GetMediationAdService();
         }
     }
 
@@ -592,27 +584,27 @@ public class LGSDKManager : MonoBehaviour
     public void NormalLogin()
     {
         Debug.Log("LGSDKManager NormalLogin");
-        lightGame.NormalLogin();
+        LightGameSDK.NormalLogin();
     }
 
     //游客账户切换正常账号
     public void SwitchAccount()
     {
         Debug.Log("LGSDKManager SwitchAccount");
-        lightGame.SwitchAccount();
+        LightGameSDK.SwitchAccount();
     }
 
     //游客账号注册
     public void VisitorAccountBind()
     {
         Debug.Log("LGSDKManager VisitorAccountBind");
-        lightGame.VisitorBindAccount();
+        LightGameSDK.VisitorBindAccount();
     }
 
     //是否是游客账号
     public bool IsVisitor()
     {
-        bool isVisitor = lightGame.IsVisitor();
+        bool isVisitor = LightGameSDK.IsVisitor();
         Debug.Log($"isVisitor:{isVisitor}");
         return isVisitor;
     }
@@ -627,12 +619,12 @@ public class LGSDKManager : MonoBehaviour
     //实名认证入口
     public void RealNameVerified()
     {
-        lightGame.RealNameVerified(new RealNameVerifiedCallback());
+        LightGameSDK.RealNameVerified(new RealNameVerifiedCallback());
     }
     //查询当前设备是否有人完成过实名认证
     public void GetDeviceRealNameVerifiedInfo()
     {
-        lightGame.GetDeviceRealNameVerifiedInfo(new DeviceRealNameVerifiedInfoCallback());
+        LightGameSDK.GetDeviceRealNameVerifiedInfo(new DeviceRealNameVerifiedInfoCallback());
     }
 
     public void RealNameVerifiedSucc(bool isAdult, string source)

@@ -89,7 +89,7 @@ public class LoadingWindow : Window
 
     public void OnRemovedFromStageEvent()
     {
-        SingletonData<PopupManager>.Instance.TriggerPopupOption(isBegin:true);
+        SingletonData<PopupManager>.Instance.TriggerPopupOption(closePopupTriggerGuide:true);
     }
 
     void ClosePopupWindow()

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using FairyGUI;
-using ProtoGame;
 using StartUI;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,3 @@
-using com.cylaria.minigame.view.user;
 using FairyGUI;
 using FairyGUI.Utils;
 using Spine.Unity;

@@ -1,8 +1,3 @@
-using com.cylaria.minigame.activity;
-using com.cylaria.minigame.manager;
-using com.cylaria.minigame.view.mantou;
-using com.cylaria.minigame.view.user;
-using com.cylaria.minigame.view.widget;
 using FairyGUI;
 using FairyGUI.Utils;
 using System;

@@ -1,6 +1,4 @@
 using System;
-using Common;
-using HelloWorldPackage;
 using LightGameSdkHelper;
 using UnityEngine;
 using UnityEngine.UI;

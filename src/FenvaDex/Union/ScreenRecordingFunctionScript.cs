@@ -99,7 +99,7 @@ namespace FenvaDex.Union
             LGScreenRecordDTO recordDto = new LGScreenRecordDTO();
             recordDto.Operate = operate;
             LightGameSdkHelper.LightGameSDK.ScreenRecordOperate(
-                recordDto, new ScreenRecordCallback(this, LightGameSdkHelper.LightGameSDK));
+                recordDto, new ScreenRecordCallback(this, null));
         }
 
         class RecordQuickShareCallback : ILGQuickDouyinShareCallback

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of NumberObject.
+/// </summary>
+public class AttributeNumberCalcFuncType
+{
+    public const int None = 0;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The environment a user was made in.
+/// </summary>
+public enum ClientEnv
+{
+    Formal
+}

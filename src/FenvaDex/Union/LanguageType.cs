@@ -1,0 +1,11 @@
+namespace FenvaDex.Union
+{
+    /// <summary>
+    /// Language of the SDK demo, kept by LiteDataUtil.
+    /// </summary>
+    public enum LanguageType
+    {
+        Chinese,
+        English,
+    }
+}

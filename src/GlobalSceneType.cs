@@ -1,0 +1,7 @@
+/// <summary>
+/// Which kind of scene the game is in (Global.sceneType).
+/// </summary>
+public enum GlobalSceneType
+{
+    SceneTypeEdu,
+}

@@ -1,0 +1,8 @@
+public interface IConfigHandler
+{
+    bool configLoaded { get; }
+
+    void LoadConfig();
+
+    void ChangeLanguage();
+}

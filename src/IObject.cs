@@ -1,0 +1,4 @@
+public interface IObject
+{
+    ObjectConfig objectConfig { get; }
+}

@@ -1,0 +1,4 @@
+public interface IObjectCount : IObject
+{
+    double count { get; }
+}

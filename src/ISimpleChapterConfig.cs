@@ -1,0 +1,6 @@
+public interface ISimpleChapterConfig
+{
+    int id { get; }
+
+    int max { get; }
+}

@@ -1,0 +1,4 @@
+public interface ISimpleChapterConfigRoot
+{
+    int maxChapter { get; }
+}

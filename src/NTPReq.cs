@@ -1,0 +1,6 @@
+/// <summary>
+/// Body of the server time request (it carries no fields).
+/// </summary>
+public sealed class NTPReq
+{
+}

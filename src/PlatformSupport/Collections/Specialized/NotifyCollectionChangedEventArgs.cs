@@ -1,0 +1,17 @@
+using System;
+
+namespace PlatformSupport.Collections.Specialized
+{
+    /// <summary>
+    /// Provides data for the <see cref="INotifyCollectionChanged.CollectionChanged"/> event.
+    /// </summary>
+    public class NotifyCollectionChangedEventArgs : EventArgs
+    {
+        public NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction action)
+        {
+            Action = action;
+        }
+
+        public NotifyCollectionChangedAction Action { get; private set; }
+    }
+}

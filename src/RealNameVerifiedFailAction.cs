@@ -1,0 +1,4 @@
+/// <summary>
+/// Real-name verification failed or was not completed.
+/// </summary>
+public delegate void RealNameVerifiedFailAction();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Real-name verification succeeded; whether the player is an adult.
+/// </summary>
+public delegate void RealNameVerifiedSuccAction(bool isAdult);

@@ -1,0 +1,5 @@
+public enum RegisterStatus
+{
+    None,
+    Over
+}

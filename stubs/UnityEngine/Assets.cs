@@ -1,0 +1,149 @@
+// Stand-in for UnityEngine (engine): assets (TextAsset, Texture2D, Sprite, AudioClip, Font...) and Resources over Assets/Resources.
+using System;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
+        internal TextAsset(byte[] bytes) { data = bytes; }
+        public string text
+        {
+            get
+            {
+                int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(data, skip, data.Length - skip);
+            }
+        }
+        public byte[] bytes { get { return data; } }
+        public override string ToString() { return text; }
+    }
+
+    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; } = 4;
+        public virtual int height { get; set; } = 4;
+        public FilterMode filterMode { get; set; }
+        public TextureWrapMode wrapMode { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
+        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
+        public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public Color GetPixel(int x, int y) { return Color.clear; }
+        public void SetPixel(int x, int y, Color c) { }
+        public byte[] EncodeToPNG() { return new byte[0]; }
+        public byte[] EncodeToJPG() { return new byte[0]; }
+        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        public static RenderTexture active { get; set; }
+        public void Release() { }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; internal set; } = new Texture2D(4, 4);
+        public Rect rect { get { return new Rect(0, 0, texture.width, texture.height); } }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get { return 0f; } }
+    }
+
+    public class Font : Object
+    {
+        public Font() { }
+        public Font(string name) { this.name = name; }
+        public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
+        /// <summary>Every character advances half the font size (nothing is rasterised).</summary>
+        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size)
+        {
+            info = new CharacterInfo { index = ch, size = size, advance = (size + 1) / 2 };
+            return true;
+        }
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
+    public class Material : Object
+    {
+        public Shader shader { get; set; }
+        public Material(Shader shader) { this.shader = shader; }
+        public Color color { get; set; } = Color.white;
+    }
+
+    public static class Resources
+    {
+        static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Assets", "Resources"); } }
+
+        static string FindFile(string path)
+        {
+            string full = Path.Combine(Root, path.Replace('/', Path.DirectorySeparatorChar));
+            string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
+            if (!Directory.Exists(dir)) return null;
+            foreach (string f in Directory.GetFiles(dir, file + ".*"))
+                if (Path.GetFileNameWithoutExtension(f) == file && !f.EndsWith(".meta")) return f;
+            return null;
+        }
+
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path.Contains("://")) return null;   // a URL is no resource
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            Type t = systemTypeInstance;
+            if (t == typeof(TextAsset) || t == typeof(Object))
+            {
+                string f = FindFile(path);
+                if (f != null) return new TextAsset(File.ReadAllBytes(f)) { name = name };
+                if (t == typeof(TextAsset)) return null;
+            }
+            Object o;
+            if (t == typeof(GameObject) || t == typeof(Object)) o = new GameObject(name, true);
+            else if (t == typeof(Texture2D) || t == typeof(Texture)) o = new Texture2D(4, 4);
+            else if (t == typeof(Sprite)) o = new Sprite();
+            else if (t == typeof(AudioClip)) o = new AudioClip();
+            else if (t == typeof(Font)) o = new Font();
+            else if (typeof(Component).IsAssignableFrom(t)) return new GameObject(name, true, t).GetComponent(t);
+            else o = (Object)Activator.CreateInstance(t, true);
+            o.name = name;
+            return o;
+        }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object
+        {
+            var r = new ResourceRequest { resource = Load<T>(path) };
+            r.Complete();
+            return r;
+        }
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            var op = new AsyncOperation();
+            op.Complete();
+            return op;
+        }
+        public static void UnloadAsset(Object assetToUnload) { }
+    }
+}

@@ -1,0 +1,66 @@
+// Stand-in for UnityEngine (engine): 2D physics components; they keep their settings, no simulation runs.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1, Static = 2 }
+
+    public sealed class Rigidbody2D : Component
+    {
+        public RigidbodyType2D bodyType { get; set; }
+        public bool freezeRotation { get; set; }
+        public float gravityScale { get; set; } = 1f;
+        public float drag { get; set; }
+        public float angularDrag { get; set; } = 0.05f;
+        public bool useAutoMass { get; set; }
+        public float mass { get; set; } = 1f;
+        public float angularVelocity { get; set; }
+        public Vector2 velocity { get; set; }
+        public Vector2 centerOfMass { get; set; }
+        public bool simulated { get; set; } = true;
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+        public Vector2 offset { get; set; }
+        /// <summary>Contacts of this collider; none, as nothing is simulated.</summary>
+        public int GetContacts(ContactPoint2D[] contacts) { return 0; }
+    }
+
+    public sealed class PolygonCollider2D : Collider2D
+    {
+        readonly List<Vector2[]> paths = new List<Vector2[]> { new Vector2[0] };
+        public int pathCount { get { return paths.Count; } set { while (paths.Count < value) paths.Add(new Vector2[0]); if (value < paths.Count) paths.RemoveRange(value, paths.Count - value); } }
+        public Vector2[] points { get { return paths[0]; } set { paths[0] = value; } }
+        public void SetPath(int index, Vector2[] points) { if (index >= paths.Count) pathCount = index + 1; paths[index] = (Vector2[])points.Clone(); }
+        public Vector2[] GetPath(int index) { return (Vector2[])paths[index].Clone(); }
+    }
+
+    public sealed class CircleCollider2D : Collider2D
+    {
+        public float radius { get; set; } = 0.5f;
+    }
+
+    public sealed class BoxCollider2D : Collider2D
+    {
+        public Vector2 size { get; set; } = Vector2.one;
+    }
+
+    public struct ContactPoint2D
+    {
+        public Vector2 point { get; internal set; }
+        public Vector2 normal { get; internal set; }
+        public Collider2D collider { get; internal set; }
+        public Collider2D otherCollider { get; internal set; }
+    }
+
+    public class Collision2D
+    {
+        public Collider2D collider { get; internal set; }
+        public Collider2D otherCollider { get; internal set; }
+        public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public ContactPoint2D[] contacts { get; internal set; } = new ContactPoint2D[0];
+    }
+}
