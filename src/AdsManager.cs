@@ -70,6 +70,7 @@ public sealed class AdsManager : SingletonData<AdsManager>
         return true;
     }
 
+    /// <summary>The SDK keeps a playing ad's state over a pause; there is nothing to hold here.</summary>
     public void onPause()
     {
     }

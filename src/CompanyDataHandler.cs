@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class CompanyDataHandler: SimpleDataHandler<CompanyConfigRoot, CompanyDataRoot, CompanyDataHandler>

@@ -1,6 +1,4 @@
-using Config;
 using UnityEngine;
-using GameLib.Config;
 
 public class DialogueDataHandler: SimpleConfigHandler<DialogueConfigRoot, DialogueDataHandler>
 {

@@ -4,7 +4,6 @@ using System.IO;
 using FairyGUI;
 using Firebase.Analytics;
 using UnityEngine;
-using Utils;
 
 sealed class UserDefaultsDataHandler : DataHandler<UserDefaultsDataHandler>
 {

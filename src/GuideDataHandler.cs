@@ -1,4 +1,3 @@
-using Config;
 using GameLib.NotificationCenter;
 using System.Collections.Generic;
 

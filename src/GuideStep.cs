@@ -3,7 +3,6 @@ using UnityEngine;
 using FairyGUI;
 using GameLib.Log;
 using DG.Tweening;
-using GameLib.Utils;
 using GameLib.GlobalManager;
 
 public class GuideStep

@@ -3,7 +3,6 @@ using GameLib.NotificationCenter;
 using GameLib.Log;
 using DG.Tweening;
 using Utils = GameLib.System.Utils;
-using GameLib.Utils;
 
 public class GuideTrigger
 {

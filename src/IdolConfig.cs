@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameLib.Utils;
 using UnityEngine;
 
 public class IdolStar

@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class IdolDataHandler: SimpleDataHandler<IdolConfigRoot, IdolDataRoot, IdolDataHandler>

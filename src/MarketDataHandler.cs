@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class MarketDataHandler: SimpleDataHandler<MarketConfigRoot, MarketDataRoot, MarketDataHandler>

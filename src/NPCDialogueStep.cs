@@ -3,7 +3,6 @@ using GameLib.NotificationCenter;
 using GameLib.Log;
 using FairyGUI;
 using DG.Tweening;
-using GameLib.Utils;
 
 public class NPCDialogueStep : NPCGuideStep
 {

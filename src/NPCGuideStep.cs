@@ -4,7 +4,6 @@ using GameLib.NotificationCenter;
 using GameLib.Log;
 using FairyGUI;
 using DG.Tweening;
-using GameLib.Utils;
 
 public class NPCGuideStep : GuideStep
 {

@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class PrizeDataHandler: SimpleDataHandler<PrizeConfigRoot, PrizeDataRoot, PrizeDataHandler>

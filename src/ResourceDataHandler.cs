@@ -1,6 +1,4 @@
-using Config;
 using GameLib;
-using GameLib.Utils;
 
 public class ResourceDataHandler: SimpleDataHandler<ResourceConfigRoot, ResourceDataRoot, ResourceDataHandler>
 {

@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class ScoutDataHandler: SimpleDataHandler<ScoutConfigRoot, ScoutDataRoot, ScoutDataHandler>

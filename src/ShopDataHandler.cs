@@ -1,6 +1,4 @@
-using Config;
 using GameLib;
-using GameLib.Base;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -35,6 +35,10 @@ public class Singleton<T> : MonoBehaviour where T : Singleton<T>
         }
     }
 
+    protected virtual void OnApplicationQuit()
+    {
+    }
+
     protected virtual void OnDestroy()
     {
         if (_instance == this)

@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class StoryDataHandler: SimpleDataHandler<StoryConfigRoot, StoryDataRoot, StoryDataHandler>

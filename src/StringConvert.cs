@@ -19,6 +19,11 @@ public static class StringConvert
         return Hex(System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(text ?? string.Empty)));
     }
 
+    public static bool equals(string a, string b)
+    {
+        return string.Equals(a, b, System.StringComparison.Ordinal);
+    }
+
     private static string Hex(byte[] bytes)
     {
         StringBuilder sb = new StringBuilder(bytes.Length * 2);

@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class TrainDataHandler: SimpleDataHandler<TrainConfigRoot, TrainDataRoot, TrainDataHandler>

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -66,7 +65,7 @@ public class UnitSimpleData<T> : UnitCacheData
         loadUserDataByConfigs<TA, TB>(parameters, key, datas, configs);
     }
 
-    private void loadUserDataByConfigs<TC, TD>(Dictionary<string, object> parameters, string key, Dictionary<int, TD> datas, IEnumerable<KeyValuePair<int, TC>> configs)
+    private void loadUserDataByConfigs<TC, TD>(Dictionary<string, object> parameters, string key, Dictionary<int, TD> datas, IDictionary<int, TC> configs)
         where TD : UnitSimpleData<TC>, new()
     {
         Dictionary<int, Dictionary<string, object>> saved = new Dictionary<int, Dictionary<string, object>>();
@@ -85,28 +84,13 @@ public class UnitSimpleData<T> : UnitCacheData
 
         datas.Clear();
         List<object> caches = new List<object>();
-        List<int> ids = new List<int>();
-        if (configs != null)
-        {
-            foreach (KeyValuePair<int, TC> pair in configs)
-            {
-                ids.Add(pair.Key);
-            }
-        }
+        List<int> ids = new List<int>(configs.Keys);
         ids.Sort();
-        Dictionary<int, TC> byId = new Dictionary<int, TC>();
-        if (configs != null)
-        {
-            foreach (KeyValuePair<int, TC> pair in configs)
-            {
-                byId[pair.Key] = pair.Value;
-            }
-        }
         foreach (int id in ids)
         {
             TD data = new TD();
             data.id = id;
-            data.reloadData(DictionaryConvert.objectValue(saved, id, null), byId[id]);
+            data.reloadData(DictionaryConvert.objectValue(saved, id, null), configs[id]);
             data.id = id;
             data.cacheData["id"] = id;
             datas[id] = data;

@@ -1,6 +1,4 @@
-using Config;
 using GameLib;
-using GameLib.LevelModule;
 using System;
 using UnityEngine;
 using UnityEngine.Networking;

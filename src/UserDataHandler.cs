@@ -1,4 +1,3 @@
-using Config;
 using GameLib;
 
 public class UserDataHandler: SimpleDataHandler<UserConfig, UserData, UserDataHandler>

@@ -69,6 +69,7 @@ namespace DG.Tweening
         /// <summary>Kills the running tweens (not those nested in a sequence) whose target or id is targetOrId.</summary>
         public static int Kill(object targetOrId, bool complete = false)
         {
+            if (targetOrId == null) return 0;
             int n = 0;
             foreach (Tween t in live.ToArray())
             {
@@ -86,6 +87,7 @@ namespace DG.Tweening
 
         public static bool IsTweening(object targetOrId)
         {
+            if (targetOrId == null) return false;
             foreach (Tween t in live)
             {
                 if (t.active && t.isPlaying && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId))) return true;

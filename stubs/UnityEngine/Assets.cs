@@ -98,14 +98,29 @@ namespace UnityEngine
     {
         static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Assets", "Resources"); } }
 
+        // The file <path>.<any extension> under Assets/Resources; names match without regard to case, as in Unity.
         static string FindFile(string path)
         {
-            string full = Path.Combine(Root, path.Replace('/', Path.DirectorySeparatorChar));
-            string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
-            if (!Directory.Exists(dir)) return null;
-            foreach (string f in Directory.GetFiles(dir, file + ".*"))
-                if (Path.GetFileNameWithoutExtension(f) == file && !f.EndsWith(".meta")) return f;
-            return null;
+            string dir = Root;
+            string[] parts = path.Split('/');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                if (!Directory.Exists(dir)) return null;
+                bool last = i == parts.Length - 1;
+                string[] entries = last ? Directory.GetFiles(dir) : Directory.GetDirectories(dir);
+                Array.Sort(entries, StringComparer.Ordinal);
+                string found = null;
+                foreach (string e in entries)
+                {
+                    string n = last ? Path.GetFileNameWithoutExtension(e) : Path.GetFileName(e);
+                    if (e.EndsWith(".meta") || !string.Equals(n, parts[i], StringComparison.OrdinalIgnoreCase)) continue;
+                    if (found == null || n == parts[i]) found = e;
+                    if (n == parts[i]) break;
+                }
+                if (found == null) return null;
+                dir = found;
+            }
+            return dir;
         }
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }

@@ -37,7 +37,7 @@ namespace Spine.Unity
 		 	// With no graph given, a new one is created; the caller reaches it through the
 		 	// returned animation's graph field.
 		 	if (graph == null){
-		 		graph = UIObjectFactory.NewObject(ObjectType.Graph).asGraph;
+		 		graph = UIObjectFactory.NewObject(FairyGUI.ObjectType.Graph).asGraph;
 		 	}
 
 		 	T skeletonRenderer = key.getSkeletonAnimation<T>(scale);

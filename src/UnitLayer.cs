@@ -1,0 +1,7 @@
+/// <summary>
+/// Physics layers of units (the GameObject layer numbers).
+/// </summary>
+public enum UnitLayer
+{
+    Default = 0,
+}
