@@ -6,7 +6,6 @@ using GameLib.NotificationCenter;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.Rendering;
-using PlayerData = PlayerData;
 
 public class EducationController : MonoBehaviour
 {

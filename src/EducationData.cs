@@ -1,9 +1,7 @@
 using Dreamteck.Splines;
 using UnityEngine;
-using GalroFen.GalraVan;
 using System.Collections.Generic;
 using DG.Tweening;
-using Evaluator;
 
 public partial class EducationData
 {

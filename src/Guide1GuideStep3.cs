@@ -11,7 +11,7 @@ public class Guide1GuideStep3 : NPCGuideStep
 
 		var node = EducationNode.Instance;
 
-		var target = node.scoutNode.getScoutCellNode(ScoutWork.letter);
+		var target = node.scoutNode.getScoutCellNode(ScoutId.Normal);
 		var pos = target.parent.TransformPoint(target.xy + (target.size * 0.5f), node);
 		float shortEdge = target.size.x;
 		node.guideNode.size = new Vector2(shortEdge, shortEdge);

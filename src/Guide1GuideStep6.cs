@@ -51,7 +51,7 @@ public class Guide1GuideStep6 : NPCGuideStep
 
 	void claimActivity(GameLib.NotificationCenter.NotificationMessage msg)
 	{
-		var unitData = EducationNode.Instance.mainData.scoutDataRoot.getData(ScoutWork.letter);
+		var unitData = EducationNode.Instance.mainData.scoutDataRoot.getData(ScoutId.Normal);
 		if (EducationNode.Instance.mainData.totalGold >= unitData.config.firstCost.Count)
 		{
 			Global.Instance.GuideLayer.SetBackgroundVisible();

@@ -1,9 +1,7 @@
 using GameLib.NotificationCenter;
 using UnityEngine;
 using FairyGUI;
-using GameLib.Log;
 using DG.Tweening;
-using GameLib.GlobalManager;
 
 public class GuideStep
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GameLib.NotificationCenter;
-using GameLib.Log;
 using DG.Tweening;
-using Utils = GameLib.System.Utils;
 
 public class GuideTrigger
 {

@@ -22,7 +22,7 @@ public static class ListConvert
     /// <summary>
     /// A random item, taken out of the list when remove is set; the default for an empty list.
     /// </summary>
-    public static T getRandomOne<T>(List<T> list, bool remove)
+    public static T getRandomOne<T>(this List<T> list, bool remove)
     {
         if (list == null || list.Count == 0)
         {

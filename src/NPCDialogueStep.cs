@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameLib.NotificationCenter;
-using GameLib.Log;
 using FairyGUI;
 using DG.Tweening;
 

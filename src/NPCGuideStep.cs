@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GameLib.NotificationCenter;
-using GameLib.Log;
 using FairyGUI;
 using DG.Tweening;
 

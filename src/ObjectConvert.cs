@@ -129,13 +129,18 @@ public static class ObjectConvert
     /// A count for display: whole numbers without decimals, at most two decimals, and "max+"
     /// above max.
     /// </summary>
-    public static string toMPString(double value, double max = double.MaxValue)
+    public static string toMPString(this double value, double max = double.MaxValue)
     {
         if (value > max)
         {
             return toMPLString(max) + "+";
         }
         return toMPLString(value);
+    }
+
+    public static string toMPString(this int value, double max = double.MaxValue)
+    {
+        return toMPString((double)value, max);
     }
 
     public static string toMPLString(double value)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameLib.NotificationCenter;
-using GameLib.Log;
 
 public class PopupCloseGuideTrigger : GuideTrigger
 {

@@ -4,7 +4,6 @@ using FairyGUI;
 using GameLib.NotificationCenter;
 using UnityEngine;
 using UnityEngine.Audio;
-using PlayerData = PlayerData;
 
 public class PretreatEducationController : MonoBehaviour
 {

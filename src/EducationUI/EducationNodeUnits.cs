@@ -1,6 +1,4 @@
-using EducationConfigCS.Tools;
 using FairyGUI;
-using FairyGUIBinder.Runtime.Extensions;
 using Spine.Unity;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using DG.Tweening;
 using FairyGUI;
 using FairyGUI.Utils;
 using UnityEngine;
-using Script;
 namespace EducationUI
 {
     public class IdolManageIconNode : GButton

@@ -4,7 +4,6 @@ using DG.Tweening;
 using FairyGUI;
 using FairyGUI.Utils;
 using UnityEngine;
-using Script;
 namespace EducationUI
 {
     public class IdolManageNode : GComponent

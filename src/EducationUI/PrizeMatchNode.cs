@@ -3,7 +3,6 @@ using FairyGUI;
 using FairyGUI.Utils;
 using System;
 using System.Collections.Generic;
-using UI;
 using UnityEngine;
 
 namespace EducationUI

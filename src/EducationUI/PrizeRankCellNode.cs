@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using UI;
 using UnityEngine;
 
 namespace EducationUI

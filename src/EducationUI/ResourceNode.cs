@@ -1,7 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using System;
-using UI;
 using UnityEngine;
 
 namespace EducationUI

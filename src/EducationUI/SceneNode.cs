@@ -1,7 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using SimpleJSON;
-using UI;
 using UnityEngine;
 
 namespace EducationUI
