@@ -66,6 +66,7 @@ public class WorldMapPinchGesture : EventDispatcher
         {
             return;
         }
+        context.CaptureTouch();
         if (_touchId1 == -1)
         {
             _touchId1 = evt.touchId;
