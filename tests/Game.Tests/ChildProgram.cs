@@ -7,12 +7,20 @@ namespace Game.Tests
 {
     /// <summary>
     /// The second process of the save tests: `dotnet Game.Tests.dll play|read` loads the configs and logs in as the
-    /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds.
+    /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds; `user` prints the save's player.
     /// </summary>
     public static class ChildProgram
     {
         public static int Main(string[] args)
         {
+            if (args[0] == "user")
+            {
+                // The player of the save, read without logging in.
+                var users = DataHandler<UserBaseDataHandler>.Instance;
+                users.ReloadUserData();
+                Console.WriteLine("player " + users.dataRoot.userId + " " + users.dataRoot.registerTime + " " + users.dataRoot.lastLoginTime);
+                return 0;
+            }
             GameData.LoadConfigsAndLogin();
             var resources = DataHandler<ResourceDataHandler>.Instance;
             var idols = DataHandler<IdolDataHandler>.Instance;

@@ -60,12 +60,12 @@ namespace Game.Tests
             Assert.Contains("gold 500 gem 20", RunChild("read", save));
         }
 
-        static string Line(string output, string prefix)
+        internal static string Line(string output, string prefix)
         {
             return output.Split('\n').First(l => l.StartsWith(prefix)).Trim();
         }
 
-        static string RunChild(string mode, string save)
+        internal static string RunChild(string mode, string save)
         {
             var info = new ProcessStartInfo("dotnet", "\"" + typeof(ChildProgram).Assembly.Location + "\" " + mode)
             {

@@ -1,0 +1,48 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The loading screen: from the splash to the main scene, creating or logging in the player.</summary>
+    [Collection("player")]
+    public class LoadingTests
+    {
+        // Frames of screen prints while the loading window is up, then time to reach the main scene.
+        static readonly string Script = "wait 0.8\n" + string.Concat(Enumerable.Repeat("screen\n", 60)) + "wait 3\n";
+
+        [Fact]
+        public void First_run_shows_the_loading_window_creates_a_player_and_opens_the_main_scene()
+        {
+            string save = PlayerRun.NewSaveFolder();
+            var run = PlayerRun.Run(Script, save);
+
+            Assert.Contains(run.Lines, l => l == "LoadingWindow LoadingWindow");
+            Assert.Contains(run.Lines, l => l.Trim() == "GTextField versionLabel \"v1.0.0\"");
+            Assert.Contains(run.Lines, l => l.Contains("[Player] Scene loaded: Education (2)"));
+            string[] user = Player(save);
+            Assert.Equal(32, user[1].Length);
+        }
+
+        [Fact]
+        public void Second_run_logs_the_same_player_in()
+        {
+            string save = PlayerRun.NewSaveFolder();
+            PlayerRun.Run("wait 3\n", save);
+            string[] first = Player(save);
+            var run = PlayerRun.Run("wait 3\n", save);
+            string[] second = Player(save);
+
+            Assert.Contains(run.Lines, l => l.Contains("[Player] Scene loaded: Education (2)"));
+            Assert.Equal(first[1], second[1]);
+            Assert.Equal(first[2], second[2]);
+            Assert.True(int.Parse(second[3]) > int.Parse(first[3]), string.Join(" ", first) + " / " + string.Join(" ", second));
+        }
+    
+        /// <summary>The save's player: "player", user id, register time, last login time.</summary>
+        static string[] Player(string save)
+        {
+            return DataTests.Line(DataTests.RunChild("user", save), "player ").Split(' ');
+        }
+    }
+}
