@@ -12,13 +12,14 @@ using UnityEngine.SceneManagement;
 
 static class Program
 {
-    // The build's scenes: name and the components of the one GameObject each scene holds.
+    // The build's scenes: name and the components of the one GameObject each scene holds (destroyed in this order, so
+    // PretreatEducationController releases the hub before the UI goes).
     static readonly string[] SceneNames = { "Start", "Loading", "Education", "LoadingTransitionScene" };
     static readonly string[][] SceneComponents =
     {
         new[] { "FairyGUI.UIPanel", "StartController" },
         new[] { "LoadingController" },
-        new[] { "FairyGUI.UIPanel", "EducationController", "PretreatEducationController" },
+        new[] { "PretreatEducationController", "FairyGUI.UIPanel", "EducationController" },
         new[] { "TransitionController" },
     };
     const double FrameSeconds = 1.0 / 60;
