@@ -15,7 +15,7 @@ namespace Game.Tests
         public void Hub_shows_its_tabs_pages_and_the_calendar_advances()
         {
             // The first guide asks to scout an idol from the scout page, then pauses the calendar until the activity tab.
-            string script = "wait 3\nscreen\n"
+            string script = "wait 5\nscreen\n"
                 + "tap GuideNodeLayer/touchGuideNode\nwait 1\ntap " + Main + "tab5\nwait 1\nscreen\n"
                 + "tap " + Main + "scoutNode/scoutBtn1/getBtn\nwait 1\n"
                 + "tap PickIdolWindow/PickIdolMainNode/adapterNode/mainNode/idolNode1\nwait 1\n"

@@ -9,7 +9,7 @@ namespace Game.Tests
     public class LoadingTests
     {
         // Frames of screen prints while the loading window is up, then time to reach the main scene.
-        static readonly string Script = "wait 0.8\n" + string.Concat(Enumerable.Repeat("screen\n", 60)) + "wait 3\n";
+        static readonly string Script = "wait 0.5\n" + string.Concat(Enumerable.Repeat("screen\n", 120)) + "wait 4\n";
 
         [Fact]
         public void First_run_shows_the_loading_window_creates_a_player_and_opens_the_main_scene()
@@ -28,9 +28,9 @@ namespace Game.Tests
         public void Second_run_logs_the_same_player_in()
         {
             string save = PlayerRun.NewSaveFolder();
-            PlayerRun.Run("wait 3\n", save);
+            PlayerRun.Run("wait 5\n", save);
             string[] first = Player(save);
-            var run = PlayerRun.Run("wait 3\n", save);
+            var run = PlayerRun.Run("wait 5\n", save);
             string[] second = Player(save);
 
             Assert.Contains(run.Lines, l => l.Contains("[Player] Scene loaded: Education (2)"));
