@@ -4,7 +4,6 @@ using EducationUI;
 using FairyGUI;
 using GameLib.NotificationCenter;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.Rendering;
 
 public class EducationController : MonoBehaviour

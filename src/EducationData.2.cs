@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Dreamteck.Splines;
 using DG.Tweening;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Dreamteck.Splines;
 using UnityEngine;
 using System.Collections.Generic;
 using DG.Tweening;

@@ -7,7 +7,6 @@ using GameLib;
 using GameLib.NotificationCenter;
 using GameSDK;
 using CommonUI;
-using SRDebugger.Services;
 using UnityEngine.SceneManagement;
 using EducationUI;
 using System.IO;

@@ -1,4 +1,3 @@
 public interface IObject
 {
-    ObjectConfig objectConfig { get; }
 }

@@ -1,4 +1,3 @@
 public interface IObjectCount : IObject
 {
-    double count { get; }
 }

@@ -1,4 +1,3 @@
 public interface ISimpleChapterConfigRoot
 {
-    int maxChapter { get; }
 }

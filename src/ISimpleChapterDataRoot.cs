@@ -2,7 +2,6 @@ using System;
 
 public interface ISimpleChapterDataRoot
 {
-    event Action<int> unlockChapterAction;
     event Action<int> passChapterAction;
     event Action<ISimpleChapterData> addChapterBattleCountAction;
 

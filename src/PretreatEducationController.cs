@@ -3,7 +3,6 @@ using EducationUI;
 using FairyGUI;
 using GameLib.NotificationCenter;
 using UnityEngine;
-using UnityEngine.Audio;
 
 public class PretreatEducationController : MonoBehaviour
 {

@@ -7,7 +7,6 @@ using System.Reflection;
 using GameLib.NotificationCenter;
 using UnityEngine.Rendering;
 using UI = UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 public class Unit : NSObject, LocusProtocol
 {

@@ -1,7 +1,6 @@
 using GameLib;
 using System;
 using UnityEngine;
-using UnityEngine.Networking;
 
 public sealed class UserBaseDataHandler : DataHandler<UserBaseDataHandler>
 {

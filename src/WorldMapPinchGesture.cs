@@ -21,7 +21,6 @@ public class WorldMapPinchGesture : EventDispatcher
 
     public EventListener onBegin { get { return GetListener("onPinchBegin"); } }
     public EventListener onAction { get { return GetListener("onPinchAction"); } }
-    public EventListener onEnd { get { return GetListener("onPinchEnd"); } }
 
     public WorldMapPinchGesture(GObject host)
     {
@@ -50,13 +49,6 @@ public class WorldMapPinchGesture : EventDispatcher
             host.onTouchMove.Remove(__touchMove);
             host.onTouchEnd.Remove(__touchEnd);
         }
-    }
-
-    public void Dispose()
-    {
-        Enable(false);
-        RemoveEventListeners();
-        host = null;
     }
 
     private void __touchBegin(EventContext context)

@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
 
 namespace CommonUI 
 {
@@ -14,11 +13,6 @@ namespace CommonUI
         public AlertConfirmButton confirmButton;
         public AlertCancelButton cancelButton;
         public const string URL = "ui://qplaitbvg7oo1";
-
-        public static AlertContentNode CreateInstance()
-        {
-            return (AlertContentNode)UIPackage.CreateObject("CommonUI", "AlertContentNode");
-        }
 
         public override void ConstructFromXML(XML xml)
         {

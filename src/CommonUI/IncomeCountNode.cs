@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
 
 namespace CommonUI 
 {
@@ -35,11 +34,6 @@ namespace CommonUI
             this.objectPool = null;
             this.isDone = false;
             this.removeFromParent(false);
-        }
-
-        public static IncomeCountNode CreateInstance()
-        {
-            return (IncomeCountNode)UIPackage.CreateObject("CommonUI", "IncomeCountNode");
         }
 
         public override void ConstructFromXML(XML xml)

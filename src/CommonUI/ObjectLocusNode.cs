@@ -1,5 +1,4 @@
 using FairyGUI;
-using FairyGUI.Utils;
 using UnityEngine;
 
 namespace CommonUI 
@@ -68,11 +67,6 @@ namespace CommonUI
         {
             Timers.inst.Remove(UpdateLocus);
             base.Dispose();
-        }
-
-        public static ObjectLocusNode CreateInstance()
-        {
-            return (ObjectLocusNode)UIPackage.CreateObject("CommonUI", "ObjectLocusNode");
         }
     }
 }

@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using SimpleJSON;
 using UnityEngine;
 
 namespace EducationUI

@@ -9,11 +9,6 @@ namespace EducationUI
         public ConditionBar bar;
         public const string URL = "ui://i5c3g3lsbnmftadjln";
 
-        public static UpgradeConditionNode CreateInstance()
-        {
-            return (UpgradeConditionNode)FairyGUI.UIPackage.CreateObject("EducationUI", "UpgradeConditionNode");
-        }
-
         public override void ConstructFromXML (FairyGUI.Utils.XML xml)
         {
             base.ConstructFromXML(xml);

@@ -8,11 +8,6 @@ namespace EducationUI
         public FairyGUI.Transition levelupAni;
         public const string URL = "ui://i5c3g3lsbnmftadjlo";
 
-        public static UpgradeRewardNode CreateInstance()
-        {
-            return (UpgradeRewardNode)FairyGUI.UIPackage.CreateObject("EducationUI", "UpgradeRewardNode");
-        }
-
         public override void ConstructFromXML (FairyGUI.Utils.XML xml)
         {
             base.ConstructFromXML(xml);

@@ -4,8 +4,6 @@ using DG.Tweening;
 using FairyGUI;
 using GameLib.NotificationCenter;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.Assertions;
 
 namespace GuideUI
 {

@@ -55,8 +55,6 @@ public class AudioObject
     internal float startTime;
     internal bool playing = true, paused;
 
-    public bool IsPlaying() { return playing && !paused; }
-    public bool IsPaused() { return paused; }
     public void Stop() { playing = false; AudioController.Instance.Forget(this); }
     public void Pause() { paused = true; }
     public void Unpause() { paused = false; }
@@ -145,11 +143,6 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
 
     public static void MuteSound(bool muted) { Instance.soundMuted = muted; }
 
-    public static bool IsPlaying(string audioID)
-    {
-        return Instance.playing.Exists(o => o.audioID == audioID && o.IsPlaying());
-    }
-
     public static bool Stop(string audioID)
     {
         List<AudioObject> found = Instance.playing.FindAll(o => o.audioID == audioID);
@@ -158,12 +151,6 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
     }
 
     public static void SetCategoryVolume(string name, float volume) { Instance.categoryVolumes[name] = volume; }
-
-    public static float GetCategoryVolume(string name)
-    {
-        float v;
-        return Instance.categoryVolumes.TryGetValue(name, out v) ? v : 1f;
-    }
 
     public static void PauseCategory(string name) { Instance.playing.FindAll(o => o.category == name).ForEach(o => o.Pause()); }
 

@@ -49,18 +49,6 @@ namespace DG.Tweening
                 (a, b, k) => new Vector2(a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k)));
         }
 
-        public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
-        {
-            return Add(new ValueTweener<Vector3>(getter, setter, endValue, duration,
-                (a, b, k) => new Vector3(a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k)));
-        }
-
-        public static Tweener To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration)
-        {
-            return Add(new ValueTweener<Color>(getter, setter, endValue, duration,
-                (a, b, k) => new Color(a.r + (b.r - a.r) * k, a.g + (b.g - a.g) * k, a.b + (b.b - a.b) * k, a.a + (b.a - a.a) * k)));
-        }
-
         public static Sequence Sequence()
         {
             return Add(new Sequence());
@@ -76,23 +64,6 @@ namespace DG.Tweening
                 if (t.active && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId))) { t.DoKill(complete); n++; }
             }
             return n;
-        }
-
-        public static int KillAll(bool complete = false)
-        {
-            Tween[] all = live.ToArray();
-            foreach (Tween t in all) t.DoKill(complete);
-            return all.Length;
-        }
-
-        public static bool IsTweening(object targetOrId)
-        {
-            if (targetOrId == null) return false;
-            foreach (Tween t in live)
-            {
-                if (t.active && t.isPlaying && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId))) return true;
-            }
-            return false;
         }
 
         static T Add<T>(T t) where T : Tween

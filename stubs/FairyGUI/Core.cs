@@ -37,9 +37,7 @@ namespace FairyGUI
     {
         public float x, y;
         public int touchId;
-        public int clickCount = 1;
         public Vector2 position { get { return new Vector2(x, y); } }
-        public bool isDoubleClick { get { return clickCount > 1; } }
     }
 
     public class EventContext
@@ -51,8 +49,6 @@ namespace FairyGUI
         public object data;
         internal bool stopped, prevented, captured;
         public void StopPropagation() { stopped = true; }
-        public void PreventDefault() { prevented = true; }
-        public bool isDefaultPrevented { get { return prevented; } }
         public void CaptureTouch() { captured = true; }
     }
 
@@ -73,13 +69,7 @@ namespace FairyGUI
         public void Remove(EventCallback1 callback) { callbacks.Remove(callback); }
         public void AddCapture(EventCallback1 callback) { AddTo(captures, callback); }
         public void RemoveCapture(EventCallback1 callback) { captures.Remove(callback); }
-        public void Set(EventCallback0 callback) { Clear(); Add(callback); }
-        public void Set(EventCallback1 callback) { Clear(); Add(callback); }
         public void Clear() { callbacks.Clear(); captures.Clear(); }
-        public bool Call() { return _owner.DispatchEvent(_type, null); }
-        public bool Call(object data) { return _owner.DispatchEvent(_type, data); }
-        public bool BubbleCall() { return _owner.BubbleEvent(_type, null); }
-        public bool BubbleCall(object data) { return _owner.BubbleEvent(_type, data); }
 
         internal static void Invoke(List<Delegate> list, EventContext context)
         {
@@ -106,7 +96,6 @@ namespace FairyGUI
         }
         internal EventListener Find(string type) { EventListener l; _listeners.TryGetValue(type, out l); return l; }
         public void RemoveEventListeners() { foreach (EventListener l in _listeners.Values) l.Clear(); }
-        public bool hasEventListeners(string type) { EventListener l = Find(type); return l != null && !l.isEmpty; }
 
         /// <summary>The chain an event bubbles through, from this object up to the stage.</summary>
         internal virtual List<EventDispatcher> BubbleChain() { return new List<EventDispatcher> { this }; }
@@ -147,7 +136,6 @@ namespace FairyGUI
 
         public static int repeat;
         public static float time;
-        public static bool catchCallbackExceptions = true;
         static Timers _inst;
         public static Timers inst { get { StageEngine.Ensure(); if (_inst == null) _inst = new Timers(); return _inst; } }
 
@@ -163,11 +151,7 @@ namespace FairyGUI
             if (t == null) { t = new Item { callback = callback }; _items.Add(t); }
             t.interval = interval; t.repeat = repeat; t.param = callbackParam; t.elapsed = 0;
         }
-        public void CallLater(TimerCallback callback) { Add(0.001f, 1, callback); }
-        public void CallLater(TimerCallback callback, object callbackParam) { Add(0.001f, 1, callback, callbackParam); }
         public void AddUpdate(TimerCallback callback) { Add(0, 0, callback); }
-        public void AddUpdate(TimerCallback callback, object callbackParam) { Add(0, 0, callback, callbackParam); }
-        public bool Exists(TimerCallback callback) { return Get(callback) != null; }
         public void Remove(TimerCallback callback)
         {
             Item t = Get(callback);
@@ -201,9 +185,7 @@ namespace FairyGUI
         public float x, y, z, w;
         public double d;
         public Vector2 vec2 { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }
-        public Vector3 vec3 { get { return new Vector3(x, y, z); } set { x = value.x; y = value.y; z = value.z; } }
         public float this[int i] { get { return i == 0 ? x : i == 1 ? y : i == 2 ? z : w; } set { if (i == 0) x = value; else if (i == 1) y = value; else if (i == 2) z = value; else w = value; } }
-        public void SetZero() { x = y = z = w = 0; d = 0; }
     }
 
     public class GTweener
@@ -216,22 +198,11 @@ namespace FairyGUI
         object _onUpdate, _onStart, _onComplete;
 
         public readonly TweenValue startValue = new TweenValue(), endValue = new TweenValue(), value = new TweenValue(), deltaValue = new TweenValue();
-        public object target { get { return _target; } }
-        public object userData { get; private set; }
-        public float delay { get { return _delay; } }
-        public float duration { get { return _duration; } }
         public bool completed { get; private set; }
         public float normalizedTime { get { return _duration <= 0 ? 1 : Mathf.Clamp01((_elapsed - _delay) / _duration); } }
 
         public GTweener SetDelay(float value) { _delay = value; return this; }
-        public GTweener SetDuration(float value) { _duration = value; return this; }
-        public GTweener SetTarget(object value) { _target = value; _propType = TweenPropType.None; return this; }
         public GTweener SetTarget(object value, TweenPropType propType) { _target = value; _propType = propType; return this; }
-        public GTweener SetUserData(object value) { userData = value; return this; }
-        public GTweener OnUpdate(GTweenCallback callback) { _onUpdate = callback; return this; }
-        public GTweener OnUpdate(GTweenCallback1 callback) { _onUpdate = callback; return this; }
-        public GTweener OnStart(GTweenCallback callback) { _onStart = callback; return this; }
-        public GTweener OnStart(GTweenCallback1 callback) { _onStart = callback; return this; }
         public GTweener OnComplete(GTweenCallback callback) { _onComplete = callback; return this; }
         public GTweener OnComplete(GTweenCallback1 callback) { _onComplete = callback; return this; }
 
@@ -324,23 +295,13 @@ namespace FairyGUI
             t.startValue.vec2 = startValue; t.endValue.vec2 = endValue; t.value.vec2 = startValue;
             return t;
         }
-        public static GTweener To(Vector3 startValue, Vector3 endValue, float duration)
-        {
-            GTweener t = New(duration, 3);
-            t.startValue.vec3 = startValue; t.endValue.vec3 = endValue; t.value.vec3 = startValue;
-            return t;
-        }
         public static GTweener ToDouble(double startValue, double endValue, float duration)
         {
             GTweener t = New(duration, 5);
             t.startValue.d = startValue; t.endValue.d = endValue; t.value.d = startValue;
             return t;
         }
-        public static GTweener DelayedCall(float delay) { return New(0, 0).SetDelay(delay); }
 
-        public static bool IsTweening(object target) { return GetTween(target) != null; }
-        public static bool IsTweening(object target, TweenPropType propType) { return GetTween(target, propType) != null; }
-        public static GTweener GetTween(object target) { return active.Find(t => !t._killed && t._target == target); }
         public static GTweener GetTween(object target, TweenPropType propType)
         {
             return active.Find(t => !t._killed && t._target == target && (propType == TweenPropType.None || t._propType == propType));
@@ -390,23 +351,15 @@ namespace FairyGUI
         public Vector2 touchPosition { get; internal set; }
         public int touchCount { get; internal set; }
         internal InputEvent lastInput;
-        public Vector2 GetTouchPosition(int touchId) { return touchPosition; }
-        public EventListener onTouchBegin { get { return GetListener("onTouchBegin"); } }
-        public EventListener onTouchMove { get { return GetListener("onTouchMove"); } }
-        public EventListener onTouchEnd { get { return GetListener("onTouchEnd"); } }
-        public EventListener onClick { get { return GetListener("onClick"); } }
     }
 
     public static class UIConfig
     {
         public static string defaultFont = "";
         public static NAudioClip buttonSound;
-        public static float buttonSoundVolumeScale = 1;
         public static Color modalLayerColor = new Color(0, 0, 0, 0.4f);
         public static int touchScrollSensitivity = 20;
         public static int touchDragSensitivity = 10;
-        public static int clickDragSensitivity = 2;
-        public static bool bringWindowToFrontOnClick = true;
     }
 
     public class BaseFont
@@ -432,7 +385,6 @@ namespace FairyGUI
             if (!_fonts.TryGetValue(name, out f)) { f = new BaseFont { name = name }; _fonts[name] = f; }
             return f;
         }
-        public static void Clear() { _fonts.Clear(); }
     }
 
     public class NTexture
@@ -440,8 +392,6 @@ namespace FairyGUI
         readonly Texture _native;
         public NTexture(Texture texture) { _native = texture; }
         public Texture nativeTexture { get { return _native; } }
-        public int width { get { return _native != null ? _native.width : 0; } }
-        public int height { get { return _native != null ? _native.height : 0; } }
     }
 
     public class NAudioClip
@@ -463,7 +413,6 @@ namespace FairyGUI
         NGraphics _painting;
         public string name = "";
         public GObject gOwner;
-        public NGraphics graphics { get; } = new NGraphics();
         public bool isDisposed { get; private set; }
         public float width { get { return gOwner != null ? gOwner.width : 0; } }
         public float height { get { return gOwner != null ? gOwner.height : 0; } }
@@ -499,7 +448,6 @@ namespace FairyGUI
         protected GameObject _wrapTarget;
         public GoWrapper() { }
         public GoWrapper(GameObject go) { SetWrapTarget(go, false); }
-        public GameObject wrapTarget { get { return _wrapTarget; } set { SetWrapTarget(value, false); } }
         public void SetWrapTarget(GameObject target, bool cloneMaterial) { _wrapTarget = target; }
         public override void Dispose()
         {
@@ -512,14 +460,6 @@ namespace FairyGUI
     public class TextFormat
     {
         public int size = 24;
-        public string font;
         public Color color = Color.black;
-        public int lineSpacing = 3, letterSpacing;
-        public bool bold, italic, underline;
-        public void CopyFrom(TextFormat s)
-        {
-            size = s.size; font = s.font; color = s.color; lineSpacing = s.lineSpacing; letterSpacing = s.letterSpacing;
-            bold = s.bold; italic = s.italic; underline = s.underline;
-        }
     }
 }

@@ -11,7 +11,6 @@ namespace FairyGUI
     {
         public string name = "";
         public string id = "";
-        public object data;
         public PackageItem packageItem;
         public GGroup group;
         internal string gearCtrl;        // shown only on these pages of the parent's controller (package "gearDisplay")
@@ -39,7 +38,6 @@ namespace FairyGUI
             HandlePositionChanged();
             DispatchEvent("onPositionChanged");
         }
-        public void SetPosition(float xv, float yv, float zv) { SetXY(xv, yv); }
         public void Center() { Center(false); }
         public void Center(bool restraint)
         {
@@ -76,7 +74,6 @@ namespace FairyGUI
 
         public float pivotX { get { return _pivotX; } set { SetPivot(value, _pivotY, _pivotAsAnchor); } }
         public float pivotY { get { return _pivotY; } set { SetPivot(_pivotX, value, _pivotAsAnchor); } }
-        public Vector2 pivot { get { return new Vector2(_pivotX, _pivotY); } set { SetPivot(value.x, value.y, _pivotAsAnchor); } }
         public bool pivotAsAnchor { get { return _pivotAsAnchor; } set { SetPivot(_pivotX, _pivotY, value); } }
         public void SetPivot(float xv, float yv) { SetPivot(xv, yv, false); }
         public void SetPivot(float xv, float yv, bool asAnchor)
@@ -109,16 +106,11 @@ namespace FairyGUI
         public string resourceURL { get { return packageItem != null ? "ui://" + packageItem.owner.id + packageItem.id : null; } }
 
         public EventListener onClick { get { return GetListener("onClick"); } }
-        public EventListener onRightClick { get { return GetListener("onRightClick"); } }
         public EventListener onTouchBegin { get { return GetListener("onTouchBegin"); } }
         public EventListener onTouchMove { get { return GetListener("onTouchMove"); } }
         public EventListener onTouchEnd { get { return GetListener("onTouchEnd"); } }
-        public EventListener onRollOver { get { return GetListener("onRollOver"); } }
-        public EventListener onRollOut { get { return GetListener("onRollOut"); } }
         public EventListener onAddedToStage { get { return GetListener("onAddedToStage"); } }
         public EventListener onRemovedFromStage { get { return GetListener("onRemovedFromStage"); } }
-        public EventListener onPositionChanged { get { return GetListener("onPositionChanged"); } }
-        public EventListener onSizeChanged { get { return GetListener("onSizeChanged"); } }
 
         /// <summary>The GRoot this object is under (GRoot.inst when it is under none).</summary>
         public GRoot root
@@ -139,7 +131,6 @@ namespace FairyGUI
                 return p == GRoot._inst && p != null;
             }
         }
-        public bool inContainer { get { return parent != null; } }
 
         internal override List<EventDispatcher> BubbleChain()
         {
@@ -177,8 +168,6 @@ namespace FairyGUI
             for (int i = chain.Count - 1; i >= 0; i--) pt = chain[i].ParentToLocal(pt);
             return pt;
         }
-        public Vector2 LocalToRoot(Vector2 pt, GRoot r) { return LocalToGlobal(pt); }
-        public Vector2 RootToLocal(Vector2 pt, GRoot r) { return GlobalToLocal(pt); }
         public Vector2 TransformPoint(Vector2 pt, GObject targetSpace)
         {
             if (targetSpace == this) return pt;
@@ -191,7 +180,6 @@ namespace FairyGUI
             Vector2 b = TransformPoint(new Vector2(rect.xMax, rect.yMax), targetSpace);
             return new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
         }
-        public Rect LocalToGlobal(Rect rect) { return TransformRect(rect, null); }
 
         protected virtual void HandlePositionChanged() { }
         protected virtual void HandleSizeChanged() { }
@@ -199,30 +187,14 @@ namespace FairyGUI
         public virtual void InvalidateBatchingState() { }
 
         public GTweener TweenMove(Vector2 endValue, float duration) { return GTween.To(xy, endValue, duration).SetTarget(this, TweenPropType.XY); }
-        public GTweener TweenMoveX(float endValue, float duration) { return GTween.To(_x, endValue, duration).SetTarget(this, TweenPropType.X); }
         public GTweener TweenMoveY(float endValue, float duration) { return GTween.To(_y, endValue, duration).SetTarget(this, TweenPropType.Y); }
         public GTweener TweenScale(Vector2 endValue, float duration) { return GTween.To(scale, endValue, duration).SetTarget(this, TweenPropType.Scale); }
-        public GTweener TweenScaleX(float endValue, float duration) { return GTween.To(_scaleX, endValue, duration).SetTarget(this, TweenPropType.ScaleX); }
-        public GTweener TweenScaleY(float endValue, float duration) { return GTween.To(_scaleY, endValue, duration).SetTarget(this, TweenPropType.ScaleY); }
         public GTweener TweenResize(Vector2 endValue, float duration) { return GTween.To(size, endValue, duration).SetTarget(this, TweenPropType.Size); }
         public GTweener TweenFade(float endValue, float duration) { return GTween.To(_alpha, endValue, duration).SetTarget(this, TweenPropType.Alpha); }
-        public GTweener TweenRotate(float endValue, float duration) { return GTween.To(_rotation, endValue, duration).SetTarget(this, TweenPropType.Rotation); }
 
-        public GImage asImage { get { return this as GImage; } }
         public GComponent asCom { get { return this as GComponent; } }
         public GButton asButton { get { return this as GButton; } }
-        public GLabel asLabel { get { return this as GLabel; } }
-        public GProgressBar asProgress { get { return this as GProgressBar; } }
-        public GSlider asSlider { get { return this as GSlider; } }
-        public GComboBox asComboBox { get { return this as GComboBox; } }
-        public GTextField asTextField { get { return this as GTextField; } }
-        public GRichTextField asRichTextField { get { return this as GRichTextField; } }
-        public GTextInput asTextInput { get { return this as GTextInput; } }
-        public GLoader asLoader { get { return this as GLoader; } }
-        public GList asList { get { return this as GList; } }
         public GGraph asGraph { get { return this as GGraph; } }
-        public GGroup asGroup { get { return this as GGroup; } }
-        public GMovieClip asMovieClip { get { return this as GMovieClip; } }
 
         public virtual void Dispose()
         {
@@ -254,15 +226,12 @@ namespace FairyGUI
         internal readonly List<Controller> _controllers = new List<Controller>();
         internal readonly List<Transition> _transitions = new List<Transition>();
         int _sortingChildCount;
-        public bool opaque = true;
 
         internal override DisplayObject CreateDisplayObject() { return new Container(); }
         public Container container { get { return displayObject as Container; } }
-        public Container rootContainer { get { return container; } }
         public ScrollPane scrollPane { get; internal set; }
         public int numChildren { get { return _children.Count; } }
         public List<Controller> Controllers { get { return _controllers; } }
-        public List<Transition> Transitions { get { return _transitions; } }
 
         public GObject AddChild(GObject child) { return AddChildAt(child, _children.Count); }
         public virtual GObject AddChildAt(GObject child, int index)
@@ -323,12 +292,6 @@ namespace FairyGUI
             if (dispose) child.Dispose();
             return child;
         }
-        public void RemoveChildren() { RemoveChildren(0, -1, false); }
-        public void RemoveChildren(int beginIndex, int endIndex, bool dispose)
-        {
-            if (endIndex < 0 || endIndex >= _children.Count) endIndex = _children.Count - 1;
-            for (int i = beginIndex; i <= endIndex; ++i) RemoveChildAt(beginIndex, dispose);
-        }
 
         public GObject GetChildAt(int index)
         {
@@ -336,7 +299,6 @@ namespace FairyGUI
             return _children[index];
         }
         public GObject GetChild(string name) { return _children.Find(c => c.name == name); }
-        public GObject GetChildById(string id) { return _children.Find(c => c.id == id); }
         public GObject[] GetChildren() { return _children.ToArray(); }
         public int GetChildIndex(GObject child) { return _children.IndexOf(child); }
         public void SetChildIndex(GObject child, int index)
@@ -393,7 +355,6 @@ namespace FairyGUI
     public class GRoot : GComponent
     {
         internal static GRoot _inst;
-        public static float contentScaleFactor = 1;
         public static GRoot inst
         {
             get
@@ -419,12 +380,8 @@ namespace FairyGUI
                 return _modalLayer;
             }
         }
-        public bool hasModalWindow { get { return _modalLayer != null && _modalLayer.parent != null; } }
-        public void SetContentScaleFactor(int designResolutionX, int designResolutionY) { }
-        public void SetContentScaleFactor(int designResolutionX, int designResolutionY, int screenMatchMode) { }
 
         public void ShowWindow(Window win) { AddChild(win); AdjustModalLayer(); }
-        public void HideWindow(Window win) { win.Hide(); }
         public void HideWindowImmediately(Window win) { HideWindowImmediately(win, false); }
         public void HideWindowImmediately(Window win, bool dispose)
         {
@@ -432,25 +389,10 @@ namespace FairyGUI
             else if (dispose) win.Dispose();
             AdjustModalLayer();
         }
-        public void BringToFront(Window win)
-        {
-            int i = _modalLayer != null && _modalLayer.parent != null && !win.modal ? GetChildIndex(_modalLayer) - 1 : numChildren - 1;
-            for (; i >= 0; i--)
-            {
-                GObject g = GetChildAt(i);
-                if (g == win) return;
-                if (g is Window) break;
-            }
-            if (i >= 0) SetChildIndex(win, i);
-        }
         public Window GetTopWindow()
         {
             for (int i = numChildren - 1; i >= 0; i--) if (GetChildAt(i) is Window w) return w;
             return null;
-        }
-        public void CloseAllWindows()
-        {
-            foreach (GObject g in GetChildren()) if (g is Window w) HideWindowImmediately(w, false);
         }
         void AdjustModalLayer()
         {
@@ -466,7 +408,6 @@ namespace FairyGUI
             if (_modalLayer != null && _modalLayer.parent != null) RemoveChild(_modalLayer);
         }
 
-        public void ShowPopup(GObject popup) { ShowPopup(popup, null); }
         public void ShowPopup(GObject popup, GObject target)
         {
             if (!_popups.Contains(popup)) _popups.Add(popup);
@@ -477,11 +418,6 @@ namespace FairyGUI
                 popup.xy = GlobalToLocal(p);
             }
         }
-        public void TogglePopup(GObject popup, GObject target = null)
-        {
-            if (popup.parent == this) HidePopup(popup); else ShowPopup(popup, target);
-        }
-        public void HidePopup() { foreach (GObject p in _popups.ToArray()) HidePopup(p); }
         public void HidePopup(GObject popup)
         {
             _popups.Remove(popup);
@@ -493,7 +429,6 @@ namespace FairyGUI
 
     public interface IUISource
     {
-        string fileName { get; set; }
         bool loaded { get; }
         void Load(UILoadCallback callback);
     }
@@ -503,7 +438,6 @@ namespace FairyGUI
         GComponent _contentPane;
         readonly List<IUISource> _uiSources = new List<IUISource>();
         bool _inited, _loading;
-        public bool bringToFontOnClick = UIConfig.bringWindowToFrontOnClick;
         public bool modal;
 
         public Window()
@@ -528,18 +462,12 @@ namespace FairyGUI
                 }
             }
         }
-        public GComponent frame { get { return _contentPane != null ? _contentPane.GetChild("frame") as GComponent : null; } }
         public bool isShowing { get { return parent != null; } }
-        public bool isTop { get { return parent != null && parent.GetChildIndex(this) == parent.numChildren - 1; } }
 
         public void AddUISource(IUISource source) { _uiSources.Add(source); }
         public void Show() { GRoot.inst.ShowWindow(this); }
-        public void ShowOn(GRoot r) { r.ShowWindow(this); }
         public void Hide() { if (isShowing) DoHideAnimation(); }
         public virtual void HideImmediately() { root.HideWindowImmediately(this); }
-        public void ToggleStatus() { if (isTop) Hide(); else Show(); }
-        public void BringToFront() { root.BringToFront(this); }
-        public void CenterOn(GRoot r, bool restraint) { Center(restraint); }
 
         public void Init()
         {
@@ -590,7 +518,6 @@ namespace FairyGUI
         readonly List<string> _pageNames = new List<string>();
         int _selectedIndex = -1, _previousIndex = -1;
 
-        public Controller() { }
         public Controller(string name, IEnumerable<string> pages) { this.name = name; _pageNames.AddRange(pages); if (_pageNames.Count > 0) _selectedIndex = 0; }
 
         public EventListener onChanged { get { return GetListener("onChanged"); } }
@@ -621,15 +548,8 @@ namespace FairyGUI
         }
         public void SetSelectedPage(string value) { int i = _pageNames.IndexOf(value); SetSelectedIndex(i == -1 ? 0 : i); }
         public string selectedPageId { get { return _selectedIndex == -1 ? null : _selectedIndex.ToString(); } set { selectedIndex = int.Parse(value); } }
-        public int previsousIndex { get { return _previousIndex; } }
-        public string previousPage { get { return _previousIndex == -1 ? null : _pageNames[_previousIndex]; } }
-        public string GetPageName(int index) { return _pageNames[index]; }
-        public string GetPageId(int index) { return index.ToString(); }
         public string GetPageIdByName(string aName) { int i = _pageNames.IndexOf(aName); return i == -1 ? null : i.ToString(); }
-        public string GetPageNameById(string aId) { return _pageNames[int.Parse(aId)]; }
         public bool HasPage(string aName) { return _pageNames.IndexOf(aName) != -1; }
-        public void AddPage(string name = "") { _pageNames.Add(name); if (_selectedIndex == -1) _selectedIndex = 0; }
-        public void Dispose() { RemoveEventListeners(); }
     }
 
     public class Transition
@@ -674,8 +594,6 @@ namespace FairyGUI
             playing = true;
             Timers.inst.AddUpdate(_tick);
         }
-        public void PlayReverse() { Play(1, 0, null); }
-        public void PlayReverse(PlayCompleteCallback onComplete) { Play(1, 0, onComplete); }
 
         void Tick(object param)
         {
@@ -709,7 +627,6 @@ namespace FairyGUI
         public void Stop() { Stop(true, false); }
         public void Stop(bool setToComplete, bool processCallback) { if (playing) Complete(processCallback); }
         public void SetHook(string label, TransitionHook callback) { if (callback == null) _hooks.Remove(label); else _hooks[label] = callback; }
-        public void ClearHooks() { _hooks.Clear(); }
         public void Dispose() { if (playing) { playing = false; Timers.inst.Remove(_tick); } _onComplete = null; }
     }
 }

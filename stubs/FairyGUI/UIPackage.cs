@@ -61,10 +61,8 @@ namespace FairyGUI
             _byId.Remove(pkg.id);
             _byName.Remove(pkg.name);
         }
-        public static void RemoveAllPackages() { _byId.Clear(); _byName.Clear(); }
         public static UIPackage GetById(string id) { UIPackage p; _byId.TryGetValue(id, out p); return p; }
         public static UIPackage GetByName(string name) { UIPackage p; _byName.TryGetValue(name, out p); return p; }
-        public static List<UIPackage> GetPackages() { return new List<UIPackage>(_byId.Values); }
 
         public PackageItem GetItem(string itemId) { PackageItem pi; _itemsById.TryGetValue(itemId, out pi); return pi; }
         public PackageItem GetItemByName(string itemName) { PackageItem pi; _itemsByName.TryGetValue(itemName, out pi); return pi; }
@@ -76,7 +74,6 @@ namespace FairyGUI
             if (pkg == null) { Debug.LogError("FairyGUI: package not added - " + pkgName + " (creating " + resName + ")"); return null; }
             return pkg.CreateObject(resName, userClass);
         }
-        public GObject CreateObject(string resName) { return CreateObject(resName, (Type)null); }
         public GObject CreateObject(string resName, Type userClass)
         {
             PackageItem pi = GetItemByName(resName);
@@ -272,7 +269,6 @@ namespace FairyGUI
             _extensions[url] = type;
         }
         public static void SetLoaderExtension(Type type) { _loaderType = type; }
-        public static void Clear() { _extensions.Clear(); _loaderType = null; }
         internal static Type ExtensionFor(string url) { Type t; _extensions.TryGetValue(url, out t); return t; }
 
         internal static Type TypeOf(ObjectType type)
@@ -297,16 +293,13 @@ namespace FairyGUI
             }
         }
         public static GObject NewObject(ObjectType type) { return (GObject)Activator.CreateInstance(TypeOf(type)); }
-        public static GObject NewObject(PackageItem pi, Type userClass = null) { return pi.owner.Build(pi, userClass); }
     }
 
     /// <summary>A scene's UI: CreateUI() builds packageName/componentName and puts it under GRoot (at the bottom).</summary>
     public class UIPanel : MonoBehaviour
     {
-        public string packagePath, packageName, componentName;
-        public int sortingOrder;
+        public string packageName, componentName;
         GComponent _ui;
-        public Container container { get; } = new Container();
         public GComponent ui { get { return _ui; } }
 
         public void CreateUI()
@@ -317,7 +310,6 @@ namespace FairyGUI
             _ui.name = componentName;
             GRoot.inst.AddChildAt(_ui, 0);
         }
-        public void SetSortingOrder(int value, bool apply) { sortingOrder = value; }
 
         void OnDestroy()
         {
@@ -334,45 +326,14 @@ namespace FairyGUI.Utils
         readonly XElement _x;
         public XML(string XmlString) { _x = XDocument.Parse(XmlString).Root; }
         internal XML(XElement x) { _x = x; }
-        public static XML Create(string tag) { return new XML(new XElement(tag)); }
 
-        public string name { get { return _x.Name.LocalName; } }
         public string text { get { return _x.Value; } set { _x.Value = value ?? ""; } }
-        public bool HasAttribute(string attrName) { return _x.Attribute(attrName) != null; }
         public string GetAttribute(string attrName) { return (string)_x.Attribute(attrName); }
-        public string GetAttribute(string attrName, string defValue) { return (string)_x.Attribute(attrName) ?? defValue; }
-        public int GetAttributeInt(string attrName, int defValue = 0)
-        {
-            int v;
-            return int.TryParse(GetAttribute(attrName), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defValue;
-        }
-        public float GetAttributeFloat(string attrName, float defValue = 0)
-        {
-            float v;
-            return float.TryParse(GetAttribute(attrName), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defValue;
-        }
-        public bool GetAttributeBool(string attrName, bool defValue = false)
-        {
-            string v = GetAttribute(attrName);
-            return v == null ? defValue : v == "true";
-        }
-        public string[] GetAttributeArray(string attrName) { return GetAttributeArray(attrName, ','); }
-        public string[] GetAttributeArray(string attrName, char seperator)
-        {
-            string v = GetAttribute(attrName);
-            return v == null ? null : v.Length == 0 ? new string[0] : v.Split(seperator);
-        }
-        public void SetAttribute(string attrName, string attrValue) { _x.SetAttributeValue(attrName, attrValue); }
-        public void RemoveAttribute(string attrName) { _x.SetAttributeValue(attrName, null); }
-        public XML GetNode(string selector) { XElement e = _x.Element(selector); return e == null ? null : new XML(e); }
-        public List<XML> Elements() { return Elements(null); }
         public List<XML> Elements(string selector)
         {
             List<XML> r = new List<XML>();
             foreach (XElement e in _x.Elements()) if (selector == null || e.Name.LocalName == selector) r.Add(new XML(e));
             return r;
         }
-        public void AppendChild(XML child) { _x.Add(child._x); }
-        public string ToXMLString(bool includeHeader) { return (includeHeader ? "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" : "") + _x.ToString(); }
     }
 }

@@ -13,7 +13,6 @@ namespace FairyGUI
         string _text = "";
         TextFormat _format = new TextFormat();
         public AutoSizeType autoSize = AutoSizeType.Both;
-        public bool singleLine, UBBEnabled;
         public override string text { get { return _text; } set { _text = value ?? ""; } }
         public TextFormat textFormat { get { return _format; } set { _format = value; } }
         public Color color { get { return _format.color; } set { _format.color = value; } }
@@ -23,16 +22,10 @@ namespace FairyGUI
 
     public class GTextInput : GTextField
     {
-        public string promptText;
-        public int maxLength;
-        public bool editable = true;
-        public EventListener onChanged { get { return GetListener("onChanged"); } }
-        public EventListener onSubmit { get { return GetListener("onSubmit"); } }
     }
 
     public class GImage : GObject
     {
-        public Color color = Color.white;
     }
 
     public class GGraph : GObject
@@ -49,9 +42,6 @@ namespace FairyGUI
 
     public class GMovieClip : GObject
     {
-        public bool playing = true;
-        public int frame;
-        public float timeScale = 1;
     }
 
     /// <summary>Hides its members with it (members name it in the package: group="name").</summary>
@@ -61,8 +51,6 @@ namespace FairyGUI
     {
         string _url;
         public NTexture texture { get; set; }
-        public Color color = Color.white;
-        public bool showErrorSign = true;
         public string url
         {
             get { return _url; }
@@ -96,10 +84,8 @@ namespace FairyGUI
         public Controller relatedController;
         public string relatedPageId;
         public string selectedTitle, selectedIcon;
-        public NAudioClip sound;
 
         public GButton() { onClick.Add(__click); }
-        public EventListener onChanged { get { return GetListener("onChanged"); } }
 
         internal override void ConstructExtension(XElement xml)
         {
@@ -151,11 +137,6 @@ namespace FairyGUI
             else if (_buttonController.pageCount > 1) _buttonController.selectedIndex = _selected ? 1 : 0;
         }
 
-        public void FireClick(bool downEffect, bool clickCall = false)
-        {
-            if (clickCall) BubbleEvent("onClick", null);
-        }
-
         void __click()
         {
             if (mode == ButtonMode.Check)
@@ -198,7 +179,6 @@ namespace FairyGUI
             if (p.Attribute("max") != null) _max = (double)p.Attribute("max");
             if (p.Attribute("value") != null) _value = (double)p.Attribute("value");
         }
-        public double min { get { return _min; } set { _min = value; } }
         public double max { get { return _max; } set { _max = value; } }
         public double value { get { return _value; } set { GTween.Kill(this, TweenPropType.Progress, false); _value = value; } }
         public GTweener TweenValue(double value, float duration)
@@ -216,8 +196,6 @@ namespace FairyGUI
 
     public class GSlider : GProgressBar
     {
-        public bool changeOnClick = true;
-        public EventListener onChanged { get { return GetListener("onChanged"); } }
     }
 
     public class GComboBox : GComponent
@@ -228,7 +206,6 @@ namespace FairyGUI
         string[] _items = new string[0], _values = new string[0], _icons;
         int _selectedIndex = -1;
         bool _itemsUpdated = true;
-        public int visibleItemCount = 10;
 
         public GComboBox() { onClick.Add(__click); }
         public EventListener onChanged { get { return GetListener("onChanged"); } }
@@ -252,7 +229,6 @@ namespace FairyGUI
 
         public string[] items { get { return _items; } set { _items = value ?? new string[0]; _itemsUpdated = true; if (_selectedIndex >= _items.Length) selectedIndex = _items.Length - 1; } }
         public string[] values { get { return _values; } set { _values = value ?? new string[0]; } }
-        public string[] icons { get { return _icons; } set { _icons = value; _itemsUpdated = true; } }
         public int selectedIndex
         {
             get { return _selectedIndex; }
@@ -270,7 +246,6 @@ namespace FairyGUI
         }
         string _title = "";
         public override string text { get { return _title; } set { _title = value ?? ""; if (_titleObject != null) _titleObject.text = _title; } }
-        public string title { get { return text; } set { text = value; } }
 
         protected virtual void RenderDropdownList()
         {
@@ -301,14 +276,9 @@ namespace FairyGUI
 
     public class ScrollPane
     {
-        public bool touchEffect = true, bouncebackEffect = true, inertiaDisabled;
-        public float posX, posY;
+        public bool touchEffect = true;
         public GComponent owner { get; private set; }
         public ScrollPane(GComponent owner) { this.owner = owner; }
-        public void ScrollTop(bool ani = false) { posY = 0; }
-        public void ScrollBottom(bool ani = false) { posY = 0; }
-        public void ScrollToView(GObject obj, bool ani = false, bool setFirst = false) { }
-        public void Dispose() { }
     }
 
     public class GList : GComponent
@@ -317,12 +287,10 @@ namespace FairyGUI
         public ListItemRenderer itemRenderer;
         public ListItemProvider itemProvider;
         public ListSelectionMode selectionMode = ListSelectionMode.Single;
-        public bool scrollItemToViewOnClick = true;
         readonly GObjectPool _pool = new GObjectPool(null);
 
         public GList() { scrollPane = new ScrollPane(this); }
         public EventListener onClickItem { get { return GetListener("onClickItem"); } }
-        public GObjectPool itemPool { get { return _pool; } }
 
         public override GObject AddChildAt(GObject child, int index)
         {
@@ -353,7 +321,6 @@ namespace FairyGUI
         public void ReturnToPool(GObject obj) { _pool.ReturnObject(obj); }
         public GObject AddItemFromPool() { return AddItemFromPool(null); }
         public GObject AddItemFromPool(string url) { GObject obj = GetFromPool(url); return obj != null ? AddChild(obj) : null; }
-        public void RemoveChildToPool(GObject child) { RemoveChild(child); ReturnToPool(child); }
         public void RemoveChildToPoolAt(int index) { ReturnToPool(RemoveChildAt(index)); }
         public void RemoveChildrenToPool() { RemoveChildrenToPool(0, -1); }
         public void RemoveChildrenToPool(int beginIndex, int endIndex)
@@ -373,7 +340,6 @@ namespace FairyGUI
                 if (itemRenderer != null) for (int i = 0; i < value && i < numChildren; i++) itemRenderer(i, GetChildAt(i));
             }
         }
-        public void RefreshVirtualList() { numItems = numItems; }
 
         public int selectedIndex
         {
@@ -392,19 +358,11 @@ namespace FairyGUI
             if (selectionMode == ListSelectionMode.Single) ClearSelectionExcept(GetChildAt(index));
             if (GetChildAt(index) is GButton b) b.selected = true;
         }
-        public void RemoveSelection(int index) { if (GetChildAt(index) is GButton b) b.selected = false; }
         public void ClearSelection() { ClearSelectionExcept(null); }
         void ClearSelectionExcept(GObject except)
         {
             foreach (GObject g in _children) if (g != except && g is GButton b) b.selected = false;
         }
-        public void SelectAll() { foreach (GObject g in _children) if (g is GButton b) b.selected = true; }
-        public void ScrollToView(int index) { ScrollToView(index, false, false); }
-        public void ScrollToView(int index, bool ani) { ScrollToView(index, ani, false); }
-        public void ScrollToView(int index, bool ani, bool setFirst) { }
-        public int ChildIndexToItemIndex(int index) { return index; }
-        public int ItemIndexToChildIndex(int index) { return index; }
-        public void ResizeToFit(int itemCount = int.MaxValue, int minSize = 0) { }
 
         void __clickItem(EventContext context)
         {
@@ -428,7 +386,6 @@ namespace FairyGUI
         readonly Transform _manager;
 
         public GObjectPool(Transform manager) { _manager = manager; }
-        public int count { get { int n = 0; foreach (Queue<GObject> q in _pool.Values) n += q.Count; return n; } }
         public void Clear()
         {
             foreach (Queue<GObject> q in _pool.Values) foreach (GObject g in q) g.Dispose();
@@ -457,18 +414,12 @@ namespace FairyGUI
     public class SwipeGesture : EventDispatcher
     {
         public GObject host { get; private set; }
-        public Vector2 delta, velocity, position;
-        public int actionDistance = 100;
-        public bool snapping = true;
+        public Vector2 delta;
         bool _enabled;
         public SwipeGesture(GObject host) { this.host = host; Enable(true); }
-        public EventListener onBegin { get { return GetListener("onSwipeBegin"); } }
         public EventListener onMove { get { return GetListener("onSwipeMove"); } }
         public EventListener onEnd { get { return GetListener("onSwipeEnd"); } }
-        public EventListener onAction { get { return GetListener("onSwipeAction"); } }
-        public bool enabled { get { return _enabled; } }
         public void Enable(bool value) { _enabled = value; }
-        public void Dispose() { Enable(false); RemoveEventListeners(); host = null; }
     }
 
     /// <summary>Prints a text field's text one character at a time.</summary>
@@ -478,14 +429,6 @@ namespace FairyGUI
         string _text;
         int _printIndex;
         bool _started;
-        public TypingEffect(GTextField textField) { _textField = textField; }
-        public void Start()
-        {
-            _text = _textField.text ?? "";
-            _printIndex = 0;
-            _started = true;
-            _textField.text = "";
-        }
         public bool Print()
         {
             if (!_started) return false;
@@ -494,7 +437,6 @@ namespace FairyGUI
             _textField.text = _text.Substring(0, _printIndex);
             return true;
         }
-        public void PrintAll(float interval) { if (_started) Timers.inst.Add(interval, 0, __timer); }
         void __timer(object param) { if (!Print()) Timers.inst.Remove(__timer); }
         public void Cancel()
         {

@@ -6,7 +6,6 @@ namespace Firebase.Analytics
         public readonly string Name;
         public readonly object Value;
         public Parameter(string parameterName, string parameterValue) { Name = parameterName; Value = parameterValue; }
-        public Parameter(string parameterName, long parameterValue) { Name = parameterName; Value = parameterValue; }
         public Parameter(string parameterName, double parameterValue) { Name = parameterName; Value = parameterValue; }
     }
 

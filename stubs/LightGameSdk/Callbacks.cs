@@ -1,22 +1,21 @@
 // Stand-in for the LightGame SDK (platform SDK, Unity layer): the callback interfaces the SDK calls back through.
 // Compiled into src/Game.csproj (not Stubs.csproj) because they name the SDK wrapper classes kept in src/FenvaDex/Union.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 namespace FenvaDex.Union
 {
-    public interface ILGSdkInitCallback { void OnInitSuccess(); void OniOSSdkInitSuccess(string deviceID, string installID, string ssID, string userUniqueID); }
+    public interface ILGSdkInitCallback { void OnInitSuccess(); }
     public interface ILGIDFARequireCallback { void OnResult(bool hasAuthorized); }
     public interface ILGPrivacyPolicyCallback { string[] onUserAgree(); }
-    public interface ILGAntiAddictionGlobalCallback { void onTriggerAntiAddiction(LGAntiAddictionGlobalResult result); }
+    public interface ILGAntiAddictionGlobalCallback { }
     public interface ILGRealNameVerifiedCallback { void OnFail(LGSDKBaseResult result); void OnSuc(bool isAdult); }
-    public interface ILGDeviceRealNameVerifiedInfoCallback { void OnFail(LGSDKBaseResult result); void OnSuc(bool isRealNameVerified, bool isAdult); }
+    public interface ILGDeviceRealNameVerifiedInfoCallback { void OnSuc(bool isRealNameVerified, bool isAdult); }
     public interface ILGSplashAdListener { void OnError(int code, string message); void OnSplashAdLoad(LGSplashAd ad); }
     public interface ILGStrategySplashAdListener : ILGSplashAdListener { void OnTriggerSplashStrategy(int code, string message); }
     public interface ILGSplashAdInteractionListener { void OnAdClicked(int type); void OnAdShow(int type); void OnAdSkip(); void OnAdTimeOver(); }
     public interface ILGNativeBannerAdCallback { void OnError(int code, string message); void OnNativeAdLoad(AndroidJavaObject list, LGNativeAd ad); }
-    public interface ILGNativeAdInteractionCallback { void OnAdShow(); void OnAdClicked(); void OnAdDismiss(); }
+    public interface ILGNativeAdInteractionCallback { }
     public interface ILGDislikeInteractionCallback { void OnSelected(int position, string value); void OnCancel(); }
     public interface ILGExpressAdListener { void OnError(int code, string message); void OnExpressAdLoad(LGExpressAd ad); }
     public interface ILGExpressAdInteractionListener
@@ -35,31 +34,24 @@ namespace FenvaDex.Union
         void OnDownloadFinished(long totalBytes, string fileName, string appName);
         void OnInstalled(string fileName, string appName);
     }
-    public interface ILGHighQualityDouyinShareCallback { void OnStartShare(); void OnError(int code, string message); void OnSuc(); }
-    public interface ILGDouYinShareCallback { void OnFail(LGDouYinShareResult result); void OnSuc(LGDouYinShareResult result); void OnSaveAlbum(List<string> paths); }
-    public interface ILGDouyinShareVideoPreviewCallback { void OnPreviewWillShow(); void OnPreviewWillClose(); }
+    public interface ILGHighQualityDouyinShareCallback { void OnError(int code, string message); }
+    public interface ILGDouYinShareCallback { void OnFail(LGDouYinShareResult result); }
+    public interface ILGDouyinShareVideoPreviewCallback { }
     public interface ILGQuickDouyinShareCallback
     {
-        void OnPreviewReusult(bool result, int code, string msg);
-        void OnStartShare();
         void OnError(int code, string message);
-        void OnSuc(LGDouYinShareResult result);
-        void OnSaveAlbum(List<string> paths);
     }
     public interface ILGScreenRecordCallback
     {
         void OnFail(LGScreenRecordResult result);
-        void OnSuc(LGScreenRecordResult result);
-        void OnEditingProgress(int progress);
-        void AutoStopRecod(LGScreenRecordResult result);
     }
     public interface ILGAdVolumeRewardCallBack { void OnReward(); }
     public interface IOpenCustomerSystemCallback { void OnSuc(); void OnFail(int code, string msg); }
     public interface IFindUnReadMessageCountCallback { void OnUnreadMessageResult(int count); void OnFail(int code, string msg); }
-    public interface ILGMailFetchCallBack { void OnSuc(string mailsJson); void OnFail(int code, string msg); }
-    public interface ILGMailAckCallBack { void OnSuc(); void OnFail(int code, string msg); }
-    public interface ILGPaySupportCallback { void OnResponse(int error_code, string error_msg); void iOSIsCanPayResult(LightIsCanPayResultInfo info); }
-    public interface ILGPayCallback { void OnPayResult(int code, string msg); void iOSBeforePayFail(LightBeforePayInfo info); void iOSPayResult(LightResultInfo info); }
+    public interface ILGMailFetchCallBack { void OnSuc(string mailsJson); }
+    public interface ILGMailAckCallBack { void OnFail(int code, string msg); }
+    public interface ILGPaySupportCallback { void OnResponse(int error_code, string error_msg); }
+    public interface ILGPayCallback { void OnPayResult(int code, string msg); }
     public interface ILGLogDataChangeCallback
     {
         void OnIdLoaded(string did, string iid, string ssid);
@@ -71,9 +63,7 @@ namespace FenvaDex.Union
     public interface ICustomerSystemService
     {
         void OpenCustomerSystem(IOpenCustomerSystemCallback callback);
-        void FindUnReadMessageCount(IFindUnReadMessageCountCallback callback);
         void StartPollingUnreadMessageCount(IFindUnReadMessageCountCallback callback);
-        void StopPolling();
         void SetPollingUnreadMessageIntervalSecond(long intervalSecond);
     }
 }

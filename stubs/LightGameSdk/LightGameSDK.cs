@@ -3,7 +3,6 @@
 // payment answers unpaid, real-name answers from the plain state below (not verified unless set).
 // Compiled into src/Game.csproj (not Stubs.csproj) because it takes and returns classes kept in src/FenvaDex/Union.
 using System;
-using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
@@ -46,13 +45,6 @@ namespace FenvaDex.Union
         public static void SetAntiAddictionGlobalCallback(ILGAntiAddictionGlobalCallback callback)
         {
             antiAddictionCallback = callback;
-        }
-
-        /// <summary>Raises a play-time limit (errno -5001..-5005) as the SDK does when the limit is reached.</summary>
-        public static void TriggerAntiAddiction(int errno, string errMsg, bool exitApp, int canPlayTime)
-        {
-            var result = new LGAntiAddictionGlobalResult { Errno = errno, ErrMsg = errMsg, ExitApp = exitApp, CanPlayTime = canPlayTime };
-            if (antiAddictionCallback != null) antiAddictionCallback.onTriggerAntiAddiction(result);
         }
 
         /// <summary>Init succeeds at once; then the silent login signs the guest in (Android order).</summary>

@@ -110,9 +110,7 @@ namespace FenvaDex.Union
         public long pollingIntervalSecond;
 
         public void OpenCustomerSystem(IOpenCustomerSystemCallback callback) { callback.OnFail(LightGameSDK.CodeFail, "customer service not available"); }
-        public void FindUnReadMessageCount(IFindUnReadMessageCountCallback callback) { callback.OnUnreadMessageResult(0); }
         public void StartPollingUnreadMessageCount(IFindUnReadMessageCountCallback callback) { callback.OnUnreadMessageResult(0); }
-        public void StopPolling() { }
         public void SetPollingUnreadMessageIntervalSecond(long intervalSecond) { pollingIntervalSecond = intervalSecond; }
     }
 

@@ -17,7 +17,6 @@ namespace Spine
     public class SlotData
     {
         public string Name { get; private set; }
-        public SlotData(string name) { Name = name; }
     }
 
     public class SkeletonData
@@ -37,15 +36,12 @@ namespace Spine
     public class Attachment
     {
         public string Name { get; private set; }
-        public Attachment(string name) { Name = name; }
     }
 
     public class RegionAttachment : Attachment
     {
         /// <summary>The four corners of the region in bone space (x, y pairs).</summary>
         public float[] Offset = new float[8];
-
-        public RegionAttachment(string name) : base(name) { }
 
         public void ComputeWorldVertices(Bone bone, float[] worldVertices, int offset, int stride = 2)
         {
@@ -69,7 +65,7 @@ namespace Spine
     public class Skeleton
     {
         public SkeletonData Data { get; private set; }
-        public float R = 1f, G = 1f, B = 1f, A = 1f;
+        public float A = 1f;
         public readonly List<Slot> Slots = new List<Slot>();
         public readonly List<Slot> DrawOrder = new List<Slot>();
 
@@ -129,11 +125,6 @@ namespace Spine
             tracks[trackIndex] = null;
             entry.OnEnd();
             if (End != null) End(entry);
-        }
-
-        public void ClearTracks()
-        {
-            for (int i = 0; i < tracks.Count; i++) ClearTrack(i);
         }
 
         /// <summary>Moves the tracks on; a track completes each time it passes its animation's end (once unless looping).</summary>

@@ -58,7 +58,6 @@ namespace Spine.Unity
     public class SkeletonAnimation : SkeletonRenderer
     {
         public float timeScale = 1f;
-        public bool loop;
         AnimationState _state;
 
         public GGraph graph { get; set; }
@@ -66,18 +65,6 @@ namespace Spine.Unity
         public bool ownsSkeletonData { get; set; }
 
         public AnimationState state { get { Initialize(false); return _state; } }
-        public AnimationState AnimationState { get { return state; } }
-
-        /// <summary>The animation playing on track 0 (setting it plays that animation).</summary>
-        public string AnimationName
-        {
-            get
-            {
-                TrackEntry entry = state != null ? state.GetCurrent(0) : null;
-                return entry != null ? entry.Animation.Name : null;
-            }
-            set { if (state != null) state.SetAnimation(0, value, loop); }
-        }
 
         protected override void OnInitialized()
         {

@@ -1,5 +1,5 @@
 // Stand-in for TrashMan (object pooling): recycle bins of engine objects, one per prefab name. Spawn takes an
-// inactive pooled copy or instantiates the prefab; despawn deactivates it and keeps it for the next spawn.
+// inactive pooled copy or instantiates the prefab.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,7 +15,6 @@ public class TrashMan : MonoBehaviour
 {
     public static TrashMan instance;
     readonly Dictionary<string, TrashManRecycleBin> bins = new Dictionary<string, TrashManRecycleBin>();
-    readonly Dictionary<GameObject, TrashManRecycleBin> spawned = new Dictionary<GameObject, TrashManRecycleBin>();
 
     void Awake()
     {
@@ -56,7 +55,6 @@ public class TrashMan : MonoBehaviour
         GameObject go = Instantiate(bin.prefab);
         go.name = bin.prefab.name;
         go.SetActive(false);
-        spawned[go] = bin;
         return go;
     }
 
@@ -72,31 +70,5 @@ public class TrashMan : MonoBehaviour
         go.transform.rotation = noRotation ? Quaternion.identity : rotation;
         go.SetActive(true);
         return go;
-    }
-
-    public static GameObject spawn(GameObject go, Vector3 position = default(Vector3), Quaternion rotation = default(Quaternion))
-    {
-        if (recycleBinForGameObjectName(go.name) == null) manageRecycleBin(new TrashManRecycleBin { prefab = go });
-        return spawn(go.name, position, rotation);
-    }
-
-    /// <summary>Puts a spawned object back in its bin (an object from no bin is destroyed).</summary>
-    public static void despawn(GameObject go)
-    {
-        if (go == null) return;
-        TrashManRecycleBin bin;
-        if (instance == null || !instance.spawned.TryGetValue(go, out bin))
-        {
-            Destroy(go);
-            return;
-        }
-        go.SetActive(false);
-        if (bin.cullExcessPrefabs && bin.pooled.Count >= bin.instancesToPreallocate)
-        {
-            instance.spawned.Remove(go);
-            Destroy(go);
-            return;
-        }
-        bin.pooled.Push(go);
     }
 }

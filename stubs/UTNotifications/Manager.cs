@@ -9,8 +9,6 @@ namespace UTNotifications
 {
     public class Button
     {
-        public string title;
-        public IDictionary<string, string> userData;
     }
 
     public class ReceivedNotification

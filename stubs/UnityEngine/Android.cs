@@ -14,7 +14,6 @@ namespace UnityEngine
         public T Get<T>(string fieldName) { return Inert<T>(); }
         public void Set<T>(string fieldName, T val) { }
         public T GetStatic<T>(string fieldName) { return Inert<T>(); }
-        public void SetStatic<T>(string fieldName, T val) { }
         public IntPtr GetRawObject() { return IntPtr.Zero; }
         public IntPtr GetRawClass() { return IntPtr.Zero; }
         public void Dispose() { }
@@ -38,11 +37,9 @@ namespace UnityEngine
     {
         public readonly AndroidJavaClass javaInterface;
         public AndroidJavaProxy(string javaInterface) { this.javaInterface = new AndroidJavaClass(javaInterface); }
-        public AndroidJavaProxy(AndroidJavaClass javaInterface) { this.javaInterface = javaInterface; }
-        public virtual AndroidJavaObject Invoke(string methodName, object[] args) { return null; }
     }
 
-    public struct jvalue { public IntPtr l; public int i; public bool z; public long j; public float f; public double d; }
+    public struct jvalue { }
 
     public static class AndroidJNI
     {
@@ -51,9 +48,7 @@ namespace UnityEngine
 
     public static class AndroidJNIHelper
     {
-        public static IntPtr GetMethodID(IntPtr javaClass, string methodName) { return IntPtr.Zero; }
         public static IntPtr GetMethodID(IntPtr javaClass, string methodName, string signature) { return IntPtr.Zero; }
-        public static IntPtr GetMethodID(IntPtr javaClass, string methodName, string signature, bool isStatic) { return IntPtr.Zero; }
         public static jvalue[] CreateJNIArgArray(object[] args) { return new jvalue[args == null ? 0 : args.Length]; }
     }
 }

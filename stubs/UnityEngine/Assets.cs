@@ -24,29 +24,19 @@ namespace UnityEngine
     }
 
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
     public class Texture : Object
     {
         public virtual int width { get; set; } = 4;
         public virtual int height { get; set; } = 4;
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
         public void ReadPixels(Rect source, int destX, int destY) { }
-        public Color GetPixel(int x, int y) { return Color.clear; }
-        public void SetPixel(int x, int y, Color c) { }
-        public byte[] EncodeToPNG() { return new byte[0]; }
-        public byte[] EncodeToJPG() { return new byte[0]; }
         public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
     }
 
@@ -54,14 +44,10 @@ namespace UnityEngine
     {
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
         public static RenderTexture active { get; set; }
-        public void Release() { }
     }
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; internal set; } = new Texture2D(4, 4);
-        public Rect rect { get { return new Rect(0, 0, texture.width, texture.height); } }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
     }
 
     public class AudioClip : Object
@@ -72,7 +58,6 @@ namespace UnityEngine
     public class Font : Object
     {
         public Font() { }
-        public Font(string name) { this.name = name; }
         public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
         /// <summary>Every character advances half the font size (nothing is rasterised).</summary>
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size)
@@ -80,18 +65,6 @@ namespace UnityEngine
             info = new CharacterInfo { index = ch, size = size, advance = (size + 1) / 2 };
             return true;
         }
-    }
-
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
-
-    public class Material : Object
-    {
-        public Shader shader { get; set; }
-        public Material(Shader shader) { this.shader = shader; }
-        public Color color { get; set; } = Color.white;
     }
 
     public static class Resources
@@ -124,7 +97,6 @@ namespace UnityEngine
         }
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (path.Contains("://")) return null;   // a URL is no resource
@@ -159,6 +131,5 @@ namespace UnityEngine
             op.Complete();
             return op;
         }
-        public static void UnloadAsset(Object assetToUnload) { }
     }
 }

@@ -46,7 +46,6 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
-        static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         internal static readonly HashSet<KeyCode> pressedKeys = new HashSet<KeyCode>();
         internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static string[] sceneNames = new string[0];
@@ -58,8 +57,6 @@ namespace UnityEngine
         static readonly Stopwatch clock = Stopwatch.StartNew();
         internal static float realtime { get { return (float)clock.Elapsed.TotalSeconds; } }
         static float lastFrameReal;
-
-        class InvokeEntry { public MonoBehaviour mb; public string method; public float at, repeat; }
 
         // ---- messages (found by reflection, like Unity's) ----
         static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
@@ -74,7 +71,6 @@ namespace UnityEngine
             methodCache[key] = m;
             return m;
         }
-        internal static bool Has(MonoBehaviour mb, string name) { return Find(mb.GetType(), name, 0) != null; }
         /// <summary>Calls the message if the behaviour has it; exceptions are logged. True if it had it.</summary>
         internal static bool Call(MonoBehaviour mb, string name, params object[] args)
         {
@@ -212,7 +208,7 @@ namespace UnityEngine
             }
             c.destroyed = true;
             c.owner.components.Remove(c);
-            if (c is MonoBehaviour m) { behaviours.Remove(m); StopCoroutines(m, null); CancelInvoke(m, null); }
+            if (c is MonoBehaviour m) { behaviours.Remove(m); StopCoroutines(m, null); }
         }
         static void DestroyGameObject(GameObject go)
         {
@@ -226,7 +222,7 @@ namespace UnityEngine
                     Notify(mb, false);
                     Call(mb, "OnDestroy");
                 }
-                if (c is MonoBehaviour m) { behaviours.Remove(m); StopCoroutines(m, null); CancelInvoke(m, null); }
+                if (c is MonoBehaviour m) { behaviours.Remove(m); StopCoroutines(m, null); }
                 c.destroyed = true;
             }
             go.transform.parentT?.children.Remove(go.transform);
@@ -287,21 +283,6 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
         }
 
-        // ---- Invoke ----
-        internal static void AddInvoke(MonoBehaviour mb, string m, float t, float repeat) { invokes.Add(new InvokeEntry { mb = mb, method = m, at = Time.time + t, repeat = repeat }); }
-        internal static void CancelInvoke(MonoBehaviour mb, string m) { invokes.RemoveAll(i => i.mb == (object)mb && (m == null || i.method == m)); }
-        internal static bool IsInvoking(MonoBehaviour mb, string m) { return invokes.Exists(i => i.mb == (object)mb && i.method == m); }
-        static void RunInvokes()
-        {
-            foreach (InvokeEntry i in invokes.ToArray())
-            {
-                if (!i.mb) { invokes.Remove(i); continue; }
-                if (Time.time < i.at) continue;
-                if (i.repeat >= 0) i.at += Math.Max(i.repeat, 0.0001f); else invokes.Remove(i);
-                Call(i.mb, i.method);
-            }
-        }
-
         // ---- scenes ----
         internal static AsyncOperation RequestLoad(int index, bool async)
         {
@@ -345,7 +326,6 @@ namespace UnityEngine
                 if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (mb.started && Live(mb)) Call(mb, "Update");
-            RunInvokes();
             RunCoroutines(false);
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (mb.started && Live(mb)) Call(mb, "LateUpdate");

@@ -12,7 +12,6 @@ namespace UnityEngine
         internal bool isAsset;   // a prefab/asset: not in a scene, its components get no callbacks
         bool activeSelfFlag = true;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, new Type[0]) { }
         public GameObject(string name, params Type[] components) : this(name, false, components) { }
         internal GameObject(string name, bool asset, params Type[] types)
@@ -28,13 +27,11 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool CompareTag(string t) { return tag == t; }
         public bool activeSelf { get { return activeSelfFlag; } }
         public bool activeInHierarchy
         {
             get { Transform p = transform.parent; return activeSelfFlag && (p == null || p.gameObject.activeInHierarchy); }
         }
-        public SceneManagement.Scene scene { get { return Engine.activeScene; } }
 
         public void SetActive(bool value)
         {
@@ -53,44 +50,14 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-            return null;
-        }
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
             foreach (Component c in components) if (!c.destroyed && c is T t) list.Add(t);
             return list.ToArray();
         }
-        public T GetComponentInChildren<T>() { return transform.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return transform.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return transform.GetComponentInParent<T>(); }
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool got = false;
-            foreach (Component c in components.ToArray())
-                if (c is MonoBehaviour mb && !mb.destroyed)
-                    got |= value == null ? Engine.Call(mb, methodName) : Engine.Call(mb, methodName, value);
-            if (!got && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject g in Engine.gameObjects.ToArray())
-                if (!g.destroyed && g.name == name && g.activeInHierarchy) return g;
-            return null;
-        }
     }
-
-    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
     public class Component : Object
     {
@@ -98,16 +65,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
         public override string name { get { return owner != null ? owner.name : base.name; } set { if (owner != null) owner.name = value; else base.name = value; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
-        public bool CompareTag(string t) { return owner.tag == t; }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return transform.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return transform.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return transform.GetComponentInParent<T>(); }
-        public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -123,7 +81,6 @@ namespace UnityEngine
                 Engine.EnabledChanged(this, value);
             }
         }
-        public bool isActiveAndEnabled { get { return enabledFlag && owner != null && owner.activeInHierarchy; } }
     }
 
     public class Transform : Component, IEnumerable
@@ -158,42 +115,14 @@ namespace UnityEngine
             get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
             set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public void Translate(Vector3 v) { localPosition += v; }
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p) { return Vector3.Scale(Inverse(lossyScale), Quaternion.Inverse(rotation) * (p - position)); }
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
         public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-        public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
         public void SetSiblingIndex(int i) { if (parentT != null) { parentT.children.Remove(this); parentT.children.Insert(Mathf.Clamp(i, 0, parentT.children.Count), this); } }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (string part in path.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform c in t.children) if (c.name == part) { next = c; break; }
-                if (next == null) return null;
-                t = next;
-            }
-            return t;
-        }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
-        public new T GetComponentInChildren<T>()
-        {
-            T c = owner.GetComponent<T>();
-            if (c != null && !(c is Object o && !o)) return c;
-            foreach (Transform ch in children) { T r = ch.GetComponentInChildren<T>(); if (r != null) return r; }
-            return default(T);
-        }
         public new T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public new T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -203,20 +132,12 @@ namespace UnityEngine
             foreach (Transform ch in children) list.AddRange(ch.GetComponentsInChildren<T>(includeInactive));
             return list.ToArray();
         }
-        public new T GetComponentInParent<T>()
-        {
-            for (Transform t = this; t != null; t = t.parentT) { T c = t.owner.GetComponent<T>(); if (c != null) return c; }
-            return default(T);
-        }
     }
 
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
         public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
         public Vector2 sizeDelta { get; set; }
-        public Vector2 anchorMin { get; set; }
-        public Vector2 anchorMax { get; set; }
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
     }

@@ -24,18 +24,8 @@ namespace UnityEngine
             object r = value == null ? Engine.Invoke(this, methodName) : Engine.Invoke(this, methodName, value);
             return StartCoroutine(r as IEnumerator);
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
         public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-
-        public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }
@@ -56,15 +46,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float until;
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -74,29 +56,13 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool done;
         internal Action onLoad;   // the scene load this operation waits for
         internal int requestFrame;
         public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : 0.9f; } }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed
         {
             add { if (done) value(this); else onCompleted += value; }

@@ -1,7 +1,5 @@
 // Stand-in for UnityEngine (engine): Object, the base of engine objects (destroyed objects compare equal to null).
 using System;
-using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -14,7 +12,6 @@ namespace UnityEngine
 
         public virtual string name { get { return objName; } set { objName = value ?? ""; } }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
@@ -42,26 +39,11 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, parent); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Engine.Clone(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T o = (T)Engine.Clone(original, null);
-            Transform tr = (o as GameObject)?.transform ?? (o as Component)?.transform;
-            if (tr != null) { tr.position = position; tr.rotation = rotation; }
-            return o;
-        }
-        public static Object Instantiate(Object original) { return Engine.Clone(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Engine.Clone(original, parent); }
 
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (Object o in Engine.LiveObjects(typeof(T))) return (T)o;
             return null;
-        }
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var list = new List<T>();
-            foreach (Object o in Engine.LiveObjects(typeof(T))) list.Add((T)o);
-            return list.ToArray();
         }
     }
 

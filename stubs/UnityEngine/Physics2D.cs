@@ -15,9 +15,7 @@ namespace UnityEngine
         public bool useAutoMass { get; set; }
         public float mass { get; set; } = 1f;
         public float angularVelocity { get; set; }
-        public Vector2 velocity { get; set; }
         public Vector2 centerOfMass { get; set; }
-        public bool simulated { get; set; } = true;
     }
 
     public class Collider2D : Behaviour
@@ -32,9 +30,7 @@ namespace UnityEngine
     {
         readonly List<Vector2[]> paths = new List<Vector2[]> { new Vector2[0] };
         public int pathCount { get { return paths.Count; } set { while (paths.Count < value) paths.Add(new Vector2[0]); if (value < paths.Count) paths.RemoveRange(value, paths.Count - value); } }
-        public Vector2[] points { get { return paths[0]; } set { paths[0] = value; } }
         public void SetPath(int index, Vector2[] points) { if (index >= paths.Count) pathCount = index + 1; paths[index] = (Vector2[])points.Clone(); }
-        public Vector2[] GetPath(int index) { return (Vector2[])paths[index].Clone(); }
     }
 
     public sealed class CircleCollider2D : Collider2D
@@ -42,25 +38,15 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
     }
 
-    public sealed class BoxCollider2D : Collider2D
-    {
-        public Vector2 size { get; set; } = Vector2.one;
-    }
-
     public struct ContactPoint2D
     {
         public Vector2 point { get; internal set; }
-        public Vector2 normal { get; internal set; }
-        public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
     }
 
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
         public ContactPoint2D[] contacts { get; internal set; } = new ContactPoint2D[0];
     }
 }

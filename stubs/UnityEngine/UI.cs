@@ -5,8 +5,6 @@ namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
     {
-        public Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
     }
 
     public class Text : Graphic
@@ -14,8 +12,6 @@ namespace UnityEngine.UI
         public string text { get; set; } = "";
         public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
         public TextGenerationSettings GetGenerationSettings(Vector2 extents)
         {
             return new TextGenerationSettings { font = font, fontSize = fontSize, generationExtents = extents };
@@ -24,15 +20,12 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
     }
 
     public class Button : Behaviour
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-        public bool interactable { get; set; } = true;
     }
 
     public class CanvasScaler : Behaviour

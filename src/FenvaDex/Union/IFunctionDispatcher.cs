@@ -5,6 +5,5 @@ namespace FenvaDex.Union
     /// </summary>
     public interface IFunctionDispatcher
     {
-        void FunctionDispatch(string itemNameId);
     }
 }

@@ -7,11 +7,5 @@ namespace PlatformSupport.Collections.Specialized
     /// </summary>
     public class NotifyCollectionChangedEventArgs : EventArgs
     {
-        public NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction action)
-        {
-            Action = action;
-        }
-
-        public NotifyCollectionChangedAction Action { get; private set; }
     }
 }

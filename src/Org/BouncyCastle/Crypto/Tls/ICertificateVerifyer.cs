@@ -1,7 +1,6 @@
 using System;
 
 using BestHTTP.SecureProtocol.Org.BouncyCastle.Asn1.X509;
-using BestHTTP.SecureProtocol.Org.BouncyCastle.Asn1.X9;
 
 namespace Org.BouncyCastle.Crypto.Tls
 {

@@ -1,4 +1,3 @@
-using BestHTTP.SecureProtocol.Org.BouncyCastle.Asn1.X500;
 using BestHTTP.SecureProtocol.Org.BouncyCastle.Crypto.Tls;
 
 namespace Org.BouncyCastle.Crypto.Tls
