@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 
 // 简单配置的根节点数据
-public class SimpleConfigRoot<T>: NSConfigObject where T : NSConfigObject, new()
+public class SimpleConfigRoot<T>: NSConfigObject, ISimpleProtobufConfigRoot<T> where T : NSConfigObject, new()
 {
     public Dictionary<int, T> configs { get; private set; }
+    IDictionary<int, T> ISimpleProtobufConfigRoot<T>.configs { get { return configs; } }
     public List<T> configList { get; private set; }
 
     protected virtual string key
