@@ -98,12 +98,14 @@ namespace FairyGUI
             if (error != null) return error;
 
             GRoot r = GRoot.inst;
-            if (r.hasAnyPopup)
+            GObject top = g;
+            while (top.parent != null && top.parent != r) top = top.parent;
+            for (int i = r.numChildren - 1; i > r.GetChildIndex(top); i--)
             {
-                GObject top = g;
-                while (top.parent != null && top.parent != r) top = top.parent;
-                r.HidePopupsExcept(top);
+                // Like FairyGUI's modal layer: what lies below the topmost modal window can't be reached.
+                if (r.GetChildAt(i) is Window w && w.modal && w.shown) return "'" + path + "' is covered by the modal window " + NameOf(w, i);
             }
+            if (r.hasAnyPopup) r.HidePopupsExcept(top);
 
             Vector2 pos = g.LocalToGlobal(new Vector2(g.width / 2, g.height / 2));
             Stage s = Stage.inst;
