@@ -123,6 +123,7 @@ public class ActivityObject
 		{
 			return;
 		}
+		genders = activityData.entry.genderList;
 		List<IdolData> list = mainData.idleIdolDatas;
 		list.Sort((IdolData x, IdolData y) => y.popularityData.effect.CompareTo(x.popularityData.effect));
 		foreach (IdolData item in list)

@@ -7,5 +7,6 @@ using System;
 public enum AnimationOption
 {
     None = 0,
+    // The guide of a system unlocked while a window or another guide was up.
     GuideUnlockSystem = 1 << 0,
 }

@@ -66,6 +66,8 @@ public partial class EducationData
     {
 
         prize_unlockCompanyOverEvent(companyDataRoot.currentCompanyData);
+        SingletonData<PopupManager>.Instance.AddAnimation(AnimationOption.GuideUnlockSystem);
+        SingletonData<PopupManager>.Instance.TriggerAniOption();
     }
 
     public void viewPrize(PrizeData prizeData)
@@ -187,6 +189,7 @@ public partial class EducationData
         claimRewardList(reward);
         
         prizeData.claimRankReward();
+        overPrizeEvent?.Invoke(prizeData);
         savePrize();
     }
 

@@ -178,14 +178,22 @@ public partial class EducationData
         var companyData = currentCompanyData;
         var activityData = activityObject.activityData;
         var isMatch = true;
+        var requireMatchResult = new Dictionary<string, double>();
         foreach (var item in activityData.idolId)
         {
             var idolData = getIdolData(item);
-            if (idolData.matchRequire(activityData) != 0)
+            foreach (var require in activityData.entry.require)
+            {
+                requireMatchResult[require.Key] = requireMatchResult.objectValue(require.Key, 0d) + idolData.valueByKey(require.Key);
+            }
+            finishWorkIdol(idolData);
+        }
+        foreach (var require in activityData.entry.require)
+        {
+            if (requireMatchResult.objectValue(require.Key, 0d) < require.Value)
             {
                 isMatch = false;
             }
-            finishWorkIdol(idolData);
         }
 
         if (isMatch)
@@ -209,7 +217,7 @@ public partial class EducationData
         saveActivity();
     }
 
-    void refreshActivity(CompanyData companyData)
+    public void refreshActivity(CompanyData companyData)
     {
         for (int i = 0, count = companyData.config.activity; i < count; i++)
         {

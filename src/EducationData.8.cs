@@ -44,6 +44,10 @@ public partial class EducationData
 
     public void hireIdol(IdolData idolData)
     {
+        if (unlockIdolDatas.Contains(idolData))
+        {
+            return;
+        }
         idolData.hire();
         unlockIdolDatas.Add(idolData);
         hireIdolEvent?.Invoke(idolData);

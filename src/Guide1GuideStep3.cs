@@ -5,6 +5,17 @@ using UnityEngine;
 // 点击侦盟消息
 public class Guide1GuideStep3 : NPCGuideStep
 {
+	public override void StepPrepare()
+	{
+		base.StepPrepare();
+
+		// 重新开始的引导里已经雇佣过艺人，就跳过直接下一步
+		if (EducationNode.Instance.mainData.unlockIdolDatas.Count > 0)
+		{
+			StepComplete();
+		}
+	}
+
 	public override void StepProcess()
 	{
 		base.StepProcess();

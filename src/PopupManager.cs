@@ -239,6 +239,22 @@ internal sealed class PopupManager : SingletonData<PopupManager>
     public void TriggerAniOption()
     {
         int index = SceneManager.GetActiveScene().buildIndex;
+        if (index == (int)SceneName.Education && HasAniOption(AnimationOption.GuideUnlockSystem))
+        {
+            // Checked on the next frame, once the windows and the guide of this moment have started.
+            Timers.inst.Add(0, 1, TriggerGuideUnlockSystem);
+        }
+    }
+
+    private void TriggerGuideUnlockSystem(object param)
+    {
+        // A system unlocked while a window or a guide was up gets its guide once both are gone.
+        if (GRoot.inst.GetTopWindow() != null || DataHandler<GuideDataHandler>.Instance.IsGuiding)
+        {
+            return;
+        }
+        RemoveAnimation(AnimationOption.GuideUnlockSystem);
+        GuideDataHandler.PostNotificationGuide(3, "Guide3CheckNotification");
     }
 
     public bool HasAniOption(AnimationOption option)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using FairyGUI;
 
 /// A story activity: an idol's line (speaker and text) with up to two answers; an answer gives its
-/// reward and leads to the next line, until the story ends and its card waits for a new activity.
+/// reward and leads to the next line, until the story ends and its slot is given its next activity.
 public class StoryWindow : PauseWindow<EducationUI.StoryMainNode>
 {
     BaseUISource _uiSource;
@@ -92,7 +92,7 @@ public class StoryWindow : PauseWindow<EducationUI.StoryMainNode>
         _over = true;
         mainNode.adapterNode.mainNode.page.selectedIndex = 1;
         _activityObject.activityData.lockBack();
-        educationData.saveActivity();
+        educationData.refreshActivity(educationData.currentCompanyData);
     }
 
     void bgEvent()

@@ -8,6 +8,8 @@ namespace Game.Tests
     /// <summary>
     /// The second process of the save tests: `dotnet Game.Tests.dll play|read` loads the configs and logs in as the
     /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds; `user` prints the save's player.
+    /// `get MODULE...` prints each saved table as a line "table MODULE JSON"; `set` reads such lines from standard input
+    /// and saves each table.
     /// </summary>
     public static class ChildProgram
     {
@@ -22,6 +24,19 @@ namespace Game.Tests
                 return 0;
             }
             GameData.LoadConfigsAndLogin();
+            var tables = ConfigHandler<ModuleManager>.Instance.moduleDatas;
+            foreach (string module in args.Skip(1).Where(x => args[0] == "get"))
+            {
+                tables[module].SaveCacheData();
+                Console.WriteLine("table " + module + " " + tables[module].GetType().GetMethod("GetUserDataTable").Invoke(tables[module], null));
+            }
+            string line;
+            while (args[0] == "set" && (line = Console.ReadLine()) != null)
+            {
+                string[] table = line.Split(' ', 2);
+                tables[table[0]].GetType().GetMethod("SetUserDataTable").Invoke(tables[table[0]], new object[] { table[1] });
+            }
+            if (args[0] == "get" || args[0] == "set") return 0;
             var resources = DataHandler<ResourceDataHandler>.Instance;
             var idols = DataHandler<IdolDataHandler>.Instance;
             ResourceData gold = resources.getCacheData(1), gem = resources.getCacheData(2);

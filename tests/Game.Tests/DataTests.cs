@@ -65,10 +65,11 @@ namespace Game.Tests
             return output.Split('\n').First(l => l.StartsWith(prefix)).Trim();
         }
 
-        internal static string RunChild(string mode, string save)
+        internal static string RunChild(string mode, string save, string input = "")
         {
             var info = new ProcessStartInfo("dotnet", "\"" + typeof(ChildProgram).Assembly.Location + "\" " + mode)
             {
+                RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 UseShellExecute = false,
@@ -76,6 +77,8 @@ namespace Game.Tests
             info.Environment["PERSISTENT_DATA_PATH"] = save;
             using (var process = Process.Start(info))
             {
+                process.StandardInput.Write(input);
+                process.StandardInput.Close();
                 var error = process.StandardError.ReadToEndAsync();
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();

@@ -57,14 +57,14 @@ namespace Game.Tests
         }
 
         /// <summary>The screen prints of a run, each from the hub's root line on.</summary>
-        static List<string[]> Screens(string[] lines)
+        internal static List<string[]> Screens(string[] lines)
         {
             var screens = new List<string[]>();
             for (int i = 0; i < lines.Length; i++)
             {
                 if (lines[i] != "EducationAdapterNode EducationAdapterNode") continue;
                 int end = i + 1;
-                while (end < lines.Length && (lines[end].StartsWith(" ") || !lines[end].StartsWith("["))) end++;
+                while (end < lines.Length && lines[end] != lines[i] && (lines[end].StartsWith(" ") || !lines[end].StartsWith("["))) end++;
                 screens.Add(lines.Skip(i).Take(end - i).ToArray());
             }
             return screens;
