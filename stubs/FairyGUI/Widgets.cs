@@ -22,6 +22,7 @@ namespace FairyGUI
 
     public class GTextInput : GTextField
     {
+        public EventListener onChanged { get { return GetListener("onChanged"); } }
     }
 
     public class GImage : GObject

@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     /// <summary>
     /// The second process of the save tests: `dotnet Game.Tests.dll play|read` loads the configs and logs in as the
-    /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds; `user` prints the save's player.
+    /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds (the shop table as saved); `user` prints the save's player.
     /// </summary>
     public static class ChildProgram
     {
@@ -36,6 +36,7 @@ namespace Game.Tests
             Console.WriteLine("user " + DataHandler<UserBaseDataHandler>.Instance.dataRoot.userId);
             Console.WriteLine("gold " + gold.count + " gem " + gem.count);
             Console.WriteLine("hired " + string.Join(",", idols.dataRoot.dataList.Where(x => x.status != 1).Select(x => x.config.id)));
+            Console.WriteLine("shop " + Singleton<DatabaseManager>.Instance.getValue("shop", string.Empty));
             return 0;
         }
     }

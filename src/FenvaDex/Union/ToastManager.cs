@@ -3,7 +3,7 @@ using UnityEngine;
 namespace FenvaDex.Union
 {
     /// <summary>
-    /// Short messages of the SDK demo; the last one is kept and each is logged.
+    /// Short messages of the SDK demo, shown as the game's notice; the last one is kept and each is logged.
     /// </summary>
     public class ToastManager
     {
@@ -15,6 +15,7 @@ namespace FenvaDex.Union
         {
             lastToast = msg;
             Debug.Log("Toast: " + msg);
+            Global.Instance.showNoticeInformationNodeByString(msg);
         }
     }
 }
