@@ -156,6 +156,7 @@ public class UserBaseData : UnitSimpleData<UserBaseConfig>
         base.reloadDataByConfig();
 
         userId = generateUserId();
+        showName = this.initShowName;
 
         this.loadBindData(null, "bind", new UserBindConfig());
     }

@@ -18,7 +18,7 @@ namespace Game.Tests
                 // The player of the save, read without logging in.
                 var users = DataHandler<UserBaseDataHandler>.Instance;
                 users.ReloadUserData();
-                Console.WriteLine("player " + users.dataRoot.userId + " " + users.dataRoot.registerTime + " " + users.dataRoot.lastLoginTime);
+                Console.WriteLine("player " + users.dataRoot.userId + " " + users.dataRoot.registerTime + " " + users.dataRoot.lastLoginTime + " " + users.dataRoot.showName);
                 return 0;
             }
             GameData.LoadConfigsAndLogin();

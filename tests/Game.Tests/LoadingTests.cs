@@ -25,21 +25,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Second_run_logs_the_same_player_in()
+        public void Second_run_logs_the_same_player_in_with_the_name_of_the_first()
         {
             string save = PlayerRun.NewSaveFolder();
-            PlayerRun.Run("wait 5\n", save);
+            string greeting = PlayerRun.Run("wait 5\nscreen\n", save).Lines.First(l => l.Contains("npcLabel"));
             string[] first = Player(save);
-            var run = PlayerRun.Run("wait 5\n", save);
+            var run = PlayerRun.Run("wait 5\nscreen\n", save);
             string[] second = Player(save);
 
             Assert.Contains(run.Lines, l => l.Contains("[Player] Scene loaded: Education (2)"));
             Assert.Equal(first[1], second[1]);
             Assert.Equal(first[2], second[2]);
+            Assert.Contains("欢迎你，" + first[4] + "！", greeting);
+            Assert.Equal(first[4], second[4]);
+            Assert.Contains(greeting, run.Lines);
             Assert.True(int.Parse(second[3]) > int.Parse(first[3]), string.Join(" ", first) + " / " + string.Join(" ", second));
         }
     
-        /// <summary>The save's player: "player", user id, register time, last login time.</summary>
+        /// <summary>The save's player: "player", user id, register time, last login time, name.</summary>
         static string[] Player(string save)
         {
             return DataTests.Line(DataTests.RunChild("user", save), "player ").Split(' ');
