@@ -1,5 +1,6 @@
 // Stand-in for FairyGUI (UI library, draws nothing): PlayerConsole, the player's screen commands. Dump prints the
-// tree under GRoot, Tap raises what a finger would on an object, Type fills a text field (format in CONTRACTS.md).
+// tree under GRoot, Tap raises what a finger would on an object, Where tells where an object is on the screen, Type fills a
+// text field (format in CONTRACTS.md).
 using System;
 using System.Globalization;
 using System.Text;
@@ -125,6 +126,16 @@ namespace FairyGUI
                 s.lastInput = null;
             }
             return null;
+        }
+
+        /// <summary>Where the object at PATH is on the screen: "PATH at X,Y", its top-left corner in GRoot coordinates.</summary>
+        public static string Where(string path)
+        {
+            string error;
+            GObject g = Resolve(path, out error);
+            if (g == null) return error;
+            Vector2 pos = g.LocalToGlobal(Vector2.zero);
+            return path + " at " + pos.x.ToString("F0", CultureInfo.InvariantCulture) + "," + pos.y.ToString("F0", CultureInfo.InvariantCulture);
         }
 
         /// <summary>Sets the text of the text field at PATH and raises its onChanged. Null on success.</summary>

@@ -106,6 +106,9 @@ static class Program
                 case "tap":
                     Report(PlayerConsole.Tap(rest));
                     return true;
+                case "where":
+                    Console.WriteLine("[Player] " + PlayerConsole.Where(rest));
+                    return true;
                 case "type":
                     int sp = rest.IndexOf(' ');
                     Report(PlayerConsole.Type(sp < 0 ? rest : rest.Substring(0, sp), sp < 0 ? "" : rest.Substring(sp + 1)));
@@ -121,6 +124,12 @@ static class Program
                 case "pause":
                     EngineHost.Broadcast("OnApplicationPause", true);
                     EngineHost.Broadcast("OnApplicationFocus", false);
+                    // What the device's notification service holds while the game is in the background.
+                    foreach (UTNotifications.ScheduledNotification n in UTNotifications.Manager.Instance.Scheduled)
+                    {
+                        Console.WriteLine("[Player] Notification " + n.id + " at " + n.triggerAt.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture)
+                            + (n.intervalSeconds > 0 ? ", every " + n.intervalSeconds + " s" : "") + ": " + n.text);
+                    }
                     return true;
                 case "resume":
                     EngineHost.Broadcast("OnApplicationPause", false);

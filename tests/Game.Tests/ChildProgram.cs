@@ -7,7 +7,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// The second process of the save tests: `dotnet Game.Tests.dll play|read` loads the configs and logs in as the
-    /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds; `user` prints the save's player.
+    /// game does, then, through the handlers, spends gold, earns gems and hires an idol (play), and prints what the save holds; `user` prints the save's player;
+    /// `table NAME [TEXT]` writes the saved table NAME (when TEXT is given) and prints it, with the save's own key.
     /// </summary>
     public static class ChildProgram
     {
@@ -19,6 +20,17 @@ namespace Game.Tests
                 var users = DataHandler<UserBaseDataHandler>.Instance;
                 users.ReloadUserData();
                 Console.WriteLine("player " + users.dataRoot.userId + " " + users.dataRoot.registerTime + " " + users.dataRoot.lastLoginTime);
+                return 0;
+            }
+            if (args[0] == "table")
+            {
+                // The save's key is its player's: reading the player sets it.
+                DataHandler<UserBaseDataHandler>.Instance.ReloadUserData();
+                if (args.Length > 2)
+                {
+                    Singleton<DatabaseManager>.Instance.setValue(args[1], args[2], "");
+                }
+                Console.WriteLine("table " + Singleton<DatabaseManager>.Instance.getValue(args[1], ""));
                 return 0;
             }
             GameData.LoadConfigsAndLogin();

@@ -65,14 +65,17 @@ namespace Game.Tests
             return output.Split('\n').First(l => l.StartsWith(prefix)).Trim();
         }
 
-        internal static string RunChild(string mode, string save)
+        internal static string RunChild(string mode, string save, params string[] args)
         {
-            var info = new ProcessStartInfo("dotnet", "\"" + typeof(ChildProgram).Assembly.Location + "\" " + mode)
+            var info = new ProcessStartInfo("dotnet")
             {
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 UseShellExecute = false,
             };
+            info.ArgumentList.Add(typeof(ChildProgram).Assembly.Location);
+            info.ArgumentList.Add(mode);
+            foreach (string arg in args) info.ArgumentList.Add(arg);
             info.Environment["PERSISTENT_DATA_PATH"] = save;
             using (var process = Process.Start(info))
             {

@@ -56,15 +56,16 @@ namespace Game.Tests
             Assert.Contains(screen, l => l.StartsWith("      " + content));
         }
 
-        /// <summary>The screen prints of a run, each from the hub's root line on.</summary>
-        static List<string[]> Screens(string[] lines)
+        /// <summary>The screen prints of a run, each from the hub's root line to the next print or the next player line.</summary>
+        internal static List<string[]> Screens(string[] lines)
         {
+            const string Root = "EducationAdapterNode EducationAdapterNode";
             var screens = new List<string[]>();
             for (int i = 0; i < lines.Length; i++)
             {
-                if (lines[i] != "EducationAdapterNode EducationAdapterNode") continue;
+                if (lines[i] != Root) continue;
                 int end = i + 1;
-                while (end < lines.Length && (lines[end].StartsWith(" ") || !lines[end].StartsWith("["))) end++;
+                while (end < lines.Length && lines[end] != Root && (lines[end].StartsWith(" ") || !lines[end].StartsWith("["))) end++;
                 screens.Add(lines.Skip(i).Take(end - i).ToArray());
             }
             return screens;
