@@ -124,10 +124,11 @@ namespace Game.Tests
             PlayerRun.Run("wait 5\n", save);
             // Competitions come with company level 2 (100 company exp, upgraded to) and the first starts on day 90 of the
             // year; the competition asks for a female and a male idol. Reaching all that by play takes many game months, so
-            // the save is given it: company 2 upgraded to, the calendar on day 90, 100 company exp, idols 1 (female) and 2
-            // (male) hired.
+            // the save is given it: company 2 upgraded to, the calendar on day 90, 100 company exp (beside a new save's 500
+            // gold and 20 gems), idols 1 (female) and 2 (male) hired.
             SaveTable(save, "company", "{\"company\":{\"data\":[{\"id\":1,\"status\":3},{\"id\":2,\"status\":3}],\"time\":90}}");
-            SaveTable(save, "resource", "{\"resource\":{\"data\":[{\"id\":4,\"count\":100}]}}");
+            SaveTable(save, "resource", "{\"resource\":{\"data\":[{\"id\":1,\"count\":500},{\"id\":2,\"count\":20},{\"id\":3,\"count\":0},"
+                + "{\"id\":4,\"count\":100},{\"id\":5,\"count\":0},{\"id\":6,\"count\":0}]}}");
             SaveTable(save, "idol", "{\"idol\":{\"data\":[{\"id\":1,\"status\":2},{\"id\":2,\"status\":2}]}}");
 
             string prize = "PrizeWindow/PrizeMainNode/adapterNode/", idols = "PrizeIdolWindow/PrizeIdolMainNode/adapterNode/mainNode/";
