@@ -67,13 +67,15 @@ namespace Game.Tests
 
         internal static string RunChild(string mode, string save, string input = "")
         {
-            var info = new ProcessStartInfo("dotnet", "\"" + typeof(ChildProgram).Assembly.Location + "\" " + mode)
+            var info = new ProcessStartInfo("dotnet")
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 UseShellExecute = false,
             };
+            info.ArgumentList.Add(typeof(ChildProgram).Assembly.Location);
+            foreach (string arg in mode.Split(' ')) info.ArgumentList.Add(arg);
             info.Environment["PERSISTENT_DATA_PATH"] = save;
             using (var process = Process.Start(info))
             {

@@ -10,6 +10,16 @@ namespace Game.Tests
     /// </summary>
     public static class SaveTables
     {
+        public static string Read(string save, string module)
+        {
+            return DataTests.Line(DataTests.RunChild("get " + module, save), "table " + module + " ").Substring(module.Length + 7);
+        }
+
+        public static void Write(string save, string module, string table)
+        {
+            DataTests.RunChild("set", save, module + " " + table + "\n");
+        }
+
         public static void Edit(string save, params (string module, Action<JsonNode> edit)[] edits)
         {
             string output = DataTests.RunChild("get " + string.Join(" ", edits.Select(e => e.module)), save);
