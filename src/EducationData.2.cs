@@ -178,22 +178,22 @@ public partial class EducationData
         var companyData = currentCompanyData;
         var activityData = activityObject.activityData;
         var isMatch = true;
-        var requireMatchResult = new Dictionary<string, double>();
-        foreach (var item in activityData.idolId)
-        {
-            var idolData = getIdolData(item);
-            foreach (var require in activityData.entry.require)
-            {
-                requireMatchResult[require.Key] = requireMatchResult.objectValue(require.Key, 0d) + idolData.valueByKey(require.Key);
-            }
-            finishWorkIdol(idolData);
-        }
         foreach (var require in activityData.entry.require)
         {
-            if (requireMatchResult.objectValue(require.Key, 0d) < require.Value)
+            double total = 0;
+            foreach (var item in activityData.idolId)
+            {
+                total += getIdolData(item).valueByKey(require.Key);
+            }
+            if (total < require.Value)
             {
                 isMatch = false;
             }
+        }
+        foreach (var item in activityData.idolId)
+        {
+            var idolData = getIdolData(item);
+            finishWorkIdol(idolData);
         }
 
         if (isMatch)

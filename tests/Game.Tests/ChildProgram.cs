@@ -25,18 +25,25 @@ namespace Game.Tests
             }
             GameData.LoadConfigsAndLogin();
             var tables = ConfigHandler<ModuleManager>.Instance.moduleDatas;
-            foreach (string module in args.Skip(1).Where(x => args[0] == "get"))
+            if (args[0] == "get")
             {
-                tables[module].SaveCacheData();
-                Console.WriteLine("table " + module + " " + tables[module].GetType().GetMethod("GetUserDataTable").Invoke(tables[module], null));
+                foreach (string module in args.Skip(1))
+                {
+                    tables[module].SaveCacheData();
+                    Console.WriteLine("table " + module + " " + tables[module].GetType().GetMethod("GetUserDataTable").Invoke(tables[module], null));
+                }
+                return 0;
             }
-            string line;
-            while (args[0] == "set" && (line = Console.ReadLine()) != null)
+            if (args[0] == "set")
             {
-                string[] table = line.Split(' ', 2);
-                tables[table[0]].GetType().GetMethod("SetUserDataTable").Invoke(tables[table[0]], new object[] { table[1] });
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    string[] table = line.Split(' ', 2);
+                    tables[table[0]].GetType().GetMethod("SetUserDataTable").Invoke(tables[table[0]], new object[] { table[1] });
+                }
+                return 0;
             }
-            if (args[0] == "get" || args[0] == "set") return 0;
             var resources = DataHandler<ResourceDataHandler>.Instance;
             var idols = DataHandler<IdolDataHandler>.Instance;
             ResourceData gold = resources.getCacheData(1), gem = resources.getCacheData(2);
