@@ -27,7 +27,7 @@ namespace EducationUI
         protected int baseStatus { get => statusObj.status; set => statusObj.status = value; }
 
         public ActivityObject activityObject { get; private set; }
-        public ActivityData activityData => activityObject.activityData;
+        public ActivityData activityData => activityObject?.activityData;
 
         public override void ConstructFromResource()
         {

@@ -31,7 +31,8 @@ namespace Game.Tests
         [Fact]
         public void Activity_begins_from_SelectIdolWindow_finishes_after_its_days_and_pays_when_claimed()
         {
-            string script = HireFirstIdol
+            // Slots 3 and 4 are locked at company 1: a tap on them does nothing.
+            string script = HireFirstIdol + "tap " + Slots + "node3\nwait 0.5\ntap " + Slots + "node4\nwait 0.5\n"
                 + "tap " + Slots + "node1\nwait 0.5\nscreen\n"
                 + "tap " + SelectIdol + "confirmBtn\nwait 0.5\nscreen\n"
                 // The only idol is working now: the second slot has nobody to send.
@@ -41,6 +42,8 @@ namespace Game.Tests
             var run = PlayerRun.Run(script);
             List<string[]> screens = HubTests.Screens(run.Lines);
             Assert.True(screens.Count == 5, run.Output);
+            Assert.DoesNotContain("[Exception]", run.Output);
+            Assert.Contains("[page=lock]", Line(screens[0], "node3"));
 
             Assert.Equal("商场站台", Text(Line(screens[0], "SelectIdolWindow", "titleLabel")));
             Assert.NotNull(Line(screens[0], "SelectIdolWindow", "list", "SelectIdolIconNode"));
