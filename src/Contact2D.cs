@@ -18,8 +18,10 @@ public class Contact2D
         // The contact buffer is borrowed from the DataUtils pool and handed back once averaged, so
         // updateContactPoint must not keep a reference to it.
         ContactPoint2D[] contacts = SingletonData<DataUtils>.Instance.popContactPoint2D();
-        other.GetContacts(contacts);
-        updateContactPoint(contacts);
+        int count = other.GetContacts(contacts);
+        ContactPoint2D[] used = new ContactPoint2D[count];
+        System.Array.Copy(contacts, used, count);
+        updateContactPoint(used);
         SingletonData<DataUtils>.Instance.pushContactPoint2D(contacts, true);
         updateOtherColliderName();
     }
