@@ -55,6 +55,7 @@ public partial class EducationData
         stayPrizeEvent = null;
         overPrizeEvent = null;
         rankPrizeEvent = null;
+        viewPrizeEvent = null;
     }
 
     public void savePrize()
