@@ -66,7 +66,7 @@ public partial class EducationData
                 if (itemvalue.Key == key)
                 {
                     trainData = item;
-                    break;
+                    return trainData;
                 }
             }
         }
