@@ -15,6 +15,7 @@ public partial class EducationData
         chapterObjs[0] = chapterObj;
         foreach (var item in chapterObjs)
         {
+            item.Value.saveChapterAction -= ChapterObj_SaveChapterAction;
             item.Value.saveChapterAction += ChapterObj_SaveChapterAction;
             item.Value.dataRoot.checkUnlockLastChapter();
         }
