@@ -22,6 +22,11 @@ namespace EducationUI
         {
             this.mainNode = mainNode;
 
+            if (this.activityObject != null)
+            {
+                this.activityObject.changeMatchEvent -= changeMatchEvent;
+            }
+
             this.activityObject = activityObject;
 
             activityObject.changeMatchEvent -= changeMatchEvent;
