@@ -67,6 +67,7 @@ namespace EducationUI
 
         public void reload(EducationNode mainNode)
         {
+            onGObjectDestroy();
             this.mainNode = mainNode;
             if (mainData.prizeSystemData != null && !mainData.prizeSystemData.isUnlock)
             {
