@@ -47,7 +47,10 @@ namespace EducationUI
 
         private void onGObjectDestroy()
         {
-
+            if (mainNode != null && mainData != null)
+            {
+                mainData.increaseTimeEvent -= increaseTimeEvent;
+            }
         }
 
         public void reload(EducationNode mainNode, int month, PrizeData prizeData)
