@@ -50,6 +50,7 @@ namespace EducationUI
 
         public void reload(EducationNode mainNode)
         {
+            onGObjectDestroy();
             this.mainNode = mainNode;
             mainData.unlockCompanyOverEvent -= unlockCompanyOverEvent;
             mainData.unlockCompanyOverEvent += unlockCompanyOverEvent;
