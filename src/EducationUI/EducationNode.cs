@@ -97,12 +97,14 @@ namespace EducationUI
                 {
                     _adsResultCallback(result);
                 }
-
-                resumeEngine();
             }
             catch (Exception e)
             {
                 UnityEngine.Debug.LogWarning("AdCallback: error > " + e.Message + " stacktrace: " + e.StackTrace);
+            }
+            finally
+            {
+                resumeEngine();
             }
         }
 
@@ -234,6 +236,7 @@ namespace EducationUI
             string url = null)
         {
             if (parent == null) parent = this;
+            if (color == default(Color)) color = Color.white;
 
             UnitTextNode node = popUnitTextNode();
             node.SetPivot(0.5f, 0.5f, true);
