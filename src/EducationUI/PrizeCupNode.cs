@@ -94,6 +94,7 @@ namespace EducationUI
 
             if (this.mainData.prizeSystemData != null && !this.mainData.prizeSystemData.isUnlock)
             {
+                this.mainData.prizeSystemData.unlockSystemAction -= this.PrizeSystemData_UnlockSystemAction;
                 this.mainData.prizeSystemData.unlockSystemAction += this.PrizeSystemData_UnlockSystemAction;
             }
             
