@@ -81,9 +81,8 @@ namespace EducationUI
             if (cell != null)
             {
                 mainNode.claimRewardAni(cell.aniNode.rewardList, originCompanyData);
+                cell.reload(mainNode, activityObject);
             }
-
-            cell.reload(mainNode, activityObject);
         }
 
         private void mainData_increaseTimeEvent()
