@@ -44,7 +44,7 @@ public class EnergyData : UnitSimpleData<EnergyConfig>
 	{
 		base.reloadDataByData(parameters);
 		currentCount = parameters.intValue(nameof(currentCount));
-		currentCount = Math.Min(currentCount, 1000);
+		currentCount = Math.Min(currentCount, maxLimit);
 		refreshTargetTime = parameters.intValue(nameof(refreshTargetTime));
 		limitCount = parameters.intValue(nameof(limitCount), config.limit);
 	}

@@ -203,6 +203,12 @@ namespace Game.Tests
             Assert.Equal("今日剩余[color=#4fb235]0[/color]次", Text(Line(screens[3], "EnergyAddWindow", "descLabel")));
             Assert.Contains("[Player] '" + EnergyAdd + "adsBtn' is not touchable (adsBtn is not touchable)", run.Lines);
             Assert.Equal("29/30", Text(Line(screens[4], "energyNode")));
+
+            // Energy may pass its limit, up to 2000 (EnergyData.maxLimit); a restart keeps what is held.
+            SaveTables.Write(save, "energy", "{\"energy\":{\"energy\":{\"currentCount\":1500,\"refreshTargetTime\":0,\"limitCount\":30},"
+                + "\"add\":{\"refreshTime\":0,\"adsCount\":0}}}");
+            var restart = PlayerRun.Run("wait 5\nscreen\n", save);
+            Assert.Equal("1500/30", Text(Line(HubTests.Screens(restart.Lines).Last(), "energyNode")));
         }
 
         [Fact]
