@@ -42,7 +42,7 @@ public class EnergyDataRoot : UnitSimpleData<EnergyConfigRoot>, IUpdateTimeObjec
 	public bool updateByNtpTime(int ntpTime)
 	{
 		bool any = false;
-		any = any || energy.updateByNtpTime(ntpTime) || add.updateByNtpTime(ntpTime);
+		any = energy.updateByNtpTime(ntpTime) | add.updateByNtpTime(ntpTime);
 		return any;
 	}
 
