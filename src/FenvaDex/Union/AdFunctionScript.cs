@@ -284,7 +284,7 @@ namespace FenvaDex.Union
             public void OnSelected(int var1, string var2)
             {
                 string text = "OnNativeAdDislike ID:{" + var1 + "} | Reason:{" + var2 + "}";
-                Debug.LogFormat(text);
+                Debug.Log(text);
                 ToastManager.Instance.ShowToast(text);
             }
             public void OnCancel()
@@ -302,7 +302,7 @@ namespace FenvaDex.Union
             public void OnSelected(int var1, string var2)
             {
                 string text = "express AdDislike---ID:{" + var1 + "} | Reason:{" + var2 + "}";
-                Debug.LogFormat(text);
+                Debug.Log(text);
                 ToastManager.Instance.ShowToast(text);
             }
 
