@@ -87,7 +87,11 @@ namespace FenvaDex.Union
                     entity.msgId = msgId;
                     UnityDispatcher.PostTask(() =>
                     {
-                        Android_Notification_Click_Callback(entity);
+                        var clickCallback = Android_Notification_Click_Callback;
+                        if (clickCallback != null)
+                        {
+                            clickCallback(entity);
+                        }
                     });
                 }
 
@@ -116,7 +120,11 @@ namespace FenvaDex.Union
                     entity.openUrl = openUrl;
                     entity.msgId = msgId;
                     UnityDispatcher.PostTask(() => {
-                        Android_Push_Message_Arrive_Callback(entity);
+                        var arriveCallback = Android_Push_Message_Arrive_Callback;
+                        if (arriveCallback != null)
+                        {
+                            arriveCallback(entity);
+                        }
                     });
                 }
 
