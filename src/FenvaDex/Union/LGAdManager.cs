@@ -243,7 +243,7 @@ namespace FenvaDex.Union
                           results[i] = new LGNativeAd(list.Call<AndroidJavaObject>("get", i));
                       }
 
-                      UnityDispatcher.PostTask(() => { callback.OnNativeAdLoad(list, null); });
+                      UnityDispatcher.PostTask(() => { callback.OnNativeAdLoad(list, size > 0 ? results[0] : null); });
                   }
               }
 
