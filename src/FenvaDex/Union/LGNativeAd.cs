@@ -59,6 +59,7 @@ namespace FenvaDex.Union
 			if (interactionTypeObj != null)
             {
 				int type_index = interactionTypeObj.Call<int>("getIndex");
+				interactionTypeObj.Dispose();
 				return Obj2InteractionType(type_index);
 			}
 			return LGAdInteractionType.UNKNOWN;
@@ -88,6 +89,10 @@ namespace FenvaDex.Union
 
         public void Dispose()
         {
+			if (ad != null)
+			{
+				ad.Dispose();
+			}
         }
     }
 }
