@@ -39,9 +39,13 @@ namespace FenvaDex.Union
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    // A null error result is dropped and no fail event is raised for it.
+                    // A null error result raises the fail event with an empty result.
                     if (errorResult == null)
                     {
+                        if (Login_Fail_Callback != null)
+                        {
+                            Login_Fail_Callback(new LGSDKBaseResult(), (LGApiLoginType) apiLoginApi);
+                        }
                         return;
                     }
 
