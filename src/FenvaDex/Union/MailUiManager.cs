@@ -17,6 +17,7 @@ namespace FenvaDex.Union
             // thread.
             UnitThreadUtil.QueueOnMainThread(() =>
             {
+                CloseMailUi();
                 var mailUiScript = GetLayoutScript();
                 if (mailUiScript != null)
                 {
@@ -34,8 +35,7 @@ namespace FenvaDex.Union
                 return null;
             }
 
-            // An open panel is reused; a new one is created only after CloseMailUi has destroyed
-            // the previous one.
+            // A new panel is created only after CloseMailUi has destroyed the previous one.
             if (_mailUiScript == null)
             {
                 _mailUiScript = Instantiate(PrefabLoader.LoadMailUiPrefab(), _commonCanvasTransform);
@@ -49,6 +49,7 @@ namespace FenvaDex.Union
             if (_mailUiScript != null)
             {
                 Destroy(_mailUiScript);
+                _mailUiScript = null;
             }
         }
 
