@@ -11,6 +11,7 @@ public class GuideObjectFactory
 				string.Format("没找到步骤实例：guideId:{0}, guideName:{1}, stepId:{2}, step instanceName:{3}",
 				guideData.GuideConfig.Id, guideData.GuideConfig.GuideName, 
 				stepConfig.Id, stepConfig.InstanceName));
+			return null;
 		}
 		var step = Activator.CreateInstance(type) as GuideStep;
 		step.Init(stepConfig, guideData.GuideConfig);
@@ -26,6 +27,7 @@ public class GuideObjectFactory
 			UnityEngine.Debug.LogError(
 				string.Format("没找到触发实例：guideId:{0}, guideName:{1}, triggerName:{2}",
 				guideData.GuideConfig.Id, guideData.GuideConfig.GuideName, triggerName));
+			return null;
 		}
 		var trigger = Activator.CreateInstance(type) as GuideTrigger;
 		trigger.Init(guideData.GuideConfig);
