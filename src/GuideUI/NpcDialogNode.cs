@@ -42,6 +42,7 @@ namespace GuideUI
             showOutAni.Stop();
             
             aniStatus.selectedIndex = 1;
+            _isShowIn = false;
         }
         
         public void PlayShowInAni( PlayCompleteCallback onComplete)
