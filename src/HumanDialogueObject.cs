@@ -25,6 +25,7 @@ public class HumanDialogueObject : UnitObject
 
     public event Action dialogStopEvent;
     private Action stopEvent = null;
+    private bool ownsSceneDialogue = false;
 
     private float currentDelay = 0f;
     private float delay = 0f;
@@ -137,11 +138,17 @@ public class HumanDialogueObject : UnitObject
 
         this.dialogueNode.hideAni.Play(() =>
         {
-            this.stopEvent?.Invoke();
+            Action callBack = this.stopEvent;
+            this.stopEvent = null;
+            callBack?.Invoke();
             this.dialogStopEvent?.Invoke();
         });
 
-        hasDialogueInScene = false;
+        if (this.ownsSceneDialogue)
+        {
+            hasDialogueInScene = false;
+            this.ownsSceneDialogue = false;
+        }
     }
 
     private void runShowAction()
@@ -152,5 +159,6 @@ public class HumanDialogueObject : UnitObject
         this.delay = this.showDuration;
 
         hasDialogueInScene = true;
+        this.ownsSceneDialogue = true;
     }
 }
