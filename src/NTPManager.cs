@@ -22,9 +22,9 @@ public class NTPManager : Singleton<NTPManager>
     {
         get
         {
-            // Only whole hours of the standard offset count; daylight saving and minutes are
-            // dropped, so UTC+5:30 gives 18000.
-            return System.TimeZoneInfo.Local.BaseUtcOffset.Hours * 3600;
+            // Only the standard offset counts; daylight saving is dropped, so UTC+5:30 gives
+            // 19800.
+            return (int)System.TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
         }
     }
 
