@@ -83,6 +83,7 @@ public class ObjectDataHandler : SimpleProtoBufConfigHandler<ObjectConfigRoot, O
         if (string.IsNullOrEmpty(key))
         {
             Debug.LogError("GetObjectConfig is null ");
+            return null;
         }
         ObjectConfig config;
         if (this._objectMap.TryGetValue(key, out config))
@@ -123,7 +124,7 @@ public class ObjectDataHandler : SimpleProtoBufConfigHandler<ObjectConfigRoot, O
         ObjectConfig config = GetObjectConfig(item.Key);
         if (getLackCount(item) > 0)
         {
-            if (config.Type == ObjectTypeResource)
+            if (config.Type == ObjectTypeResource && config.Fid == 1)
             {
                 errorCode = ServerErrorCode.GOLD_NOT_ENOUGH;
             }
