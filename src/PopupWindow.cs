@@ -368,8 +368,8 @@ public class PopupWindow<T> : Window, IPopupWindow where T : GComponent
             GRoot.inst.modalLayer.TweenFade(0f, 0.5f * 0.333f);
             TweenFade(0f, 0.5f * 0.333f);
         });
-        FairyGUIAction.createSequence(this)
-            .Join(GObjectConvert.scaleTo(this, new Vector2(0.35f, 0.35f), 0.5f * 0.333f))
+        seq
+            .Append(GObjectConvert.scaleTo(this, new Vector2(0.35f, 0.35f), 0.5f * 0.333f))
             .Join(GObjectConvert.moveYTo(this, oldY + 800f, 0.5f * 0.333f))
             .AppendCallback(HideImmediately)
             .OnUpdate(delegate ()
