@@ -186,9 +186,9 @@ public sealed class SettingManager : SingletonData<SettingManager>
     /// <param name="sceneName"></param>
     public void ReloadSceneData(string sceneName)
     {
-        // Reloading under the same scene name as last time skips the data reload but still counts
-        // toward the reload count.
-        if (_sceneName != sceneName)
+        // Reloading under the same scene name as last time skips the data reload, unless the count
+        // is 0, but still counts toward the reload count.
+        if (_sceneName != sceneName || _reloadSceneCount == 0)
         {
             _sceneName = sceneName;
 
