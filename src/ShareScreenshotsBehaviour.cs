@@ -45,7 +45,6 @@ public class ShareScreenshotsBehaviour : MonoBehaviour
         RenderTexture.active = captureRT;
         screenshot.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         screenshot.Apply();
-        screenshot.ReadPixels(new Rect(0, 0, dObject.width, dObject.height), 0, 0);
         // 调用回调函数
         if (_callback != null)
         {
