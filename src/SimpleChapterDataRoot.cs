@@ -185,6 +185,7 @@ public class SimpleChapterDataRoot<A, B, C> : SimpleDataRoot<A, B, C>, ISimpleCh
             currentChapter = maxPassChapter;
         }
 
+        chapterDatas.Clear();
         foreach (var chapterData in dataList)
         {
             chapterDatas.Add(chapterData);
