@@ -92,7 +92,7 @@ internal sealed class SoundManager : SingletonData<SoundManager>
         }
 
         bool musicSwitchSetting = getMusicSwitchSetting();
-        controller.musicEnabled = !musicSwitchSetting;
+        controller.musicEnabled = musicSwitchSetting;
         bool soundSwitchSetting = getSFXSwitchSetting();
         controller.soundMuted = !soundSwitchSetting;
     }
