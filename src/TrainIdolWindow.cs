@@ -58,13 +58,14 @@ public class TrainIdolWindow : PopupWindow<IdolUI.TrainIdolMainNode>
             Global.Instance.showNoticeInformationNodeByString(LocalizedUtils.StringForKey("请选择一名艺人"), UnityEngine.Vector2.zero);
             return;
         }
+        double cost = 0;
         foreach (var pair in _trainData.config.require)
         {
-            double cost = _idolData.values[pair.Key].cost;
-            if (!educationData.checkGoldEnough(cost)) {
-                Global.Instance.showNoticeInformationNodeByString(LocalizedUtils.StringForKey("钞票不足，先让艺人做活动赚取钞票吧"), UnityEngine.Vector2.zero);
-                return;
-            }
+            cost += _idolData.values[pair.Key].cost;
+        }
+        if (!educationData.checkGoldEnough(cost)) {
+            Global.Instance.showNoticeInformationNodeByString(LocalizedUtils.StringForKey("钞票不足，先让艺人做活动赚取钞票吧"), UnityEngine.Vector2.zero);
+            return;
         }
         educationData.beginTrain(_trainData, _idolData);
         CloseBtnEvent();
@@ -96,7 +97,7 @@ public class TrainIdolWindow : PopupWindow<IdolUI.TrainIdolMainNode>
         double cost = 0;
         foreach (var pair in _trainData.config.require)
         {
-            cost = _idolData.values[pair.Key].cost;
+            cost += _idolData.values[pair.Key].cost;
         }
         node.confirmBtn.text = ObjectConvert.toMPString(cost);
         costBtn.page.selectedIndex = educationData.checkGoldEnough(cost) ? 1 : 0;
