@@ -98,7 +98,7 @@ public class TransitionWindow : PopupWindow<TransitionUI.TransitionNode>
     {
         _mainNode.bg.alpha = 1;
         Sequence seq = FairyGUIAction.createSequence(this);
-        seq.Append(GObjectConvert.fadeTo(_mainNode.bg, 1f, 0.1f));
+        seq.Append(GObjectConvert.fadeTo(_mainNode.bg, 0f, 0.1f));
         seq.AppendCallback(() =>
         {
             HideImmediately();
