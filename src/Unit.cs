@@ -755,7 +755,7 @@ public class Unit : NSObject, LocusProtocol
         }
     }
 
-    float _opacityRate;
+    float _opacityRate = 1;
     public float opacityRate
     {
         get { return _opacityRate; }
@@ -1135,6 +1135,13 @@ public class Unit : NSObject, LocusProtocol
         {
             Collider2D collider = kv.Key;
             UnityEngine.Object.DestroyImmediate(collider);
+        }
+        foreach (var collider in appendcolliderTable.ToArray)
+        {
+            if (!colliderTable.ContainsKey(collider))
+            {
+                UnityEngine.Object.DestroyImmediate(collider);
+            }
         }
         colliderTable.Clear();
         appendcolliderTable.Clear();
