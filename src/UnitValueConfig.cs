@@ -93,9 +93,9 @@ public class UnitValueConfig : NSObject
         else if (eftCon.calType == UnitCalculate.EffectMultiplyPowExtra)
         {
             double result = eftCon.getExtraValue(0) * baseValue + baseExtra;
-            for (int lvIndex = this.level + 1; lvIndex <= level; lvIndex++)
+            for (long lvIndex = this.level + 1L; lvIndex <= level; lvIndex++)
             {
-                result = eftCon.getExtraValue(lvIndex - 1) * result + baseExtra;
+                result = eftCon.getExtraValue((int)(lvIndex - this.level)) * result + baseExtra;
             }
             return result;
         }
