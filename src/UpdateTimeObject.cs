@@ -225,7 +225,7 @@ public class UpdateTimeObject
         DateTime targetDT = currentDateTime.AddSeconds(time);
         // DayOfWeek "d" is 0 for Sunday through 6 for Saturday. From a Wednesday (3): -2 days
         // gives Monday, + 7 gives next Monday at 00:00.
-        DateTime refreshTime = targetDT.AddDays(1 - Convert.ToInt32(targetDT.DayOfWeek.ToString("d"))).AddDays(7);
+        DateTime refreshTime = targetDT.AddDays(-((Convert.ToInt32(targetDT.DayOfWeek.ToString("d")) + 6) % 7)).AddDays(7);
         return (int)(new DateTime(refreshTime.Year, refreshTime.Month, refreshTime.Day) - targetDT).TotalSeconds + 2;
     }
 
@@ -235,6 +235,10 @@ public class UpdateTimeObject
         DateTime targetDT = currentDateTime.AddSeconds(time);
         DateTime refreshTime = new DateTime(targetDT.Year, targetDT.Month, 1);
         refreshTime = refreshTime.AddMonths(1);
+        if (refreshTime.AddDays(-1) < targetDT)
+        {
+            refreshTime = refreshTime.AddMonths(1);
+        }
         // The target is 00:00 on the last day of the current month; from 10 March it is 31 March
         // 00:00.
         return (int)(refreshTime.AddDays(-1) - targetDT).TotalSeconds + 2;
