@@ -58,24 +58,25 @@ public sealed class UserBaseDataHandler : DataHandler<UserBaseDataHandler>
         #region Imei real get
         try
         {
-            var jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            var currentActivity = jcls.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject telephonyObject = currentActivity.Call<AndroidJavaObject>("getSystemService","phone");
-
-            //IMEI
-            var imei1 = telephonyObject.Call<string>("getImei", 0);
-            var imei2 = telephonyObject.Call<string>("getImei", 1);
-            if (imei1 != null && imei1.Length > 0)
+            using (var jcls = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (var currentActivity = jcls.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject telephonyObject = currentActivity.Call<AndroidJavaObject>("getSystemService","phone"))
             {
-                imei = imei1;
-            }
-            else if (imei2 != null && imei2.Length > 0)
-            {
-                imei = imei2;
-            }
-            else
-            {
-                imei = "0";
+                //IMEI
+                var imei1 = telephonyObject.Call<string>("getImei", 0);
+                var imei2 = telephonyObject.Call<string>("getImei", 1);
+                if (imei1 != null && imei1.Length > 0)
+                {
+                    imei = imei1;
+                }
+                else if (imei2 != null && imei2.Length > 0)
+                {
+                    imei = imei2;
+                }
+                else
+                {
+                    imei = "0";
+                }
             }
         }
         catch (Exception ex)
