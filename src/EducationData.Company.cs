@@ -95,7 +95,7 @@ public partial class EducationData
 
     void checkCompany()
     {
-        var comExp = getResourceData(4);
+        var comExp = getResourceData(Resource.ComExp);
         var result = false;
         foreach (var item in companyDataRoot.dataList)
         {

@@ -37,7 +37,7 @@ public partial class EducationData
         unlockCompanyOverEvent += prize_unlockCompanyOverEvent;
         changeResourceEvent += prize_changeResourceEvent;
 
-        prize_changeResourceEvent(4);
+        prize_changeResourceEvent(Resource.ComExp);
         prize_unlockCompanyOverEvent(currentCompanyData);
     }
 

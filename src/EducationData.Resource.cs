@@ -11,12 +11,12 @@ public partial class EducationData
         return DataHandler<ResourceDataHandler>.Instance.getCacheData(id);
     }
 
-    public double totalGold { get { return resourceCount(1); } }
-    public double totalGem { get { return resourceCount(2); } }
-    public double totalPopularity { get { return resourceCount(3); } }
-    public double totalComExp { get { return resourceCount(4); } }
-    public double totalActItem { get { return resourceCount(5); } }
-    public double totalVocalItem { get { return resourceCount(6); } }
+    public double totalGold { get { return resourceCount(Resource.Gold); } }
+    public double totalGem { get { return resourceCount(Resource.Gem); } }
+    public double totalPopularity { get { return resourceCount(Resource.Popularity); } }
+    public double totalComExp { get { return resourceCount(Resource.ComExp); } }
+    public double totalActItem { get { return resourceCount(Resource.ActItem); } }
+    public double totalVocalItem { get { return resourceCount(Resource.VocalItem); } }
 
     public double resourceCount(int id)
     {

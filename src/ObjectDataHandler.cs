@@ -124,7 +124,7 @@ public class ObjectDataHandler : SimpleProtoBufConfigHandler<ObjectConfigRoot, O
         ObjectConfig config = GetObjectConfig(item.Key);
         if (getLackCount(item) > 0)
         {
-            if (config.Type == ObjectTypeResource && config.Fid == 1)
+            if (config.Type == ObjectTypeResource && config.Fid == Resource.Gold)
             {
                 errorCode = ServerErrorCode.GOLD_NOT_ENOUGH;
             }
@@ -187,7 +187,7 @@ public class ObjectDataHandler : SimpleProtoBufConfigHandler<ObjectConfigRoot, O
             {
                 isEnough = false;
                 ObjectConfig config = GetObjectConfig(item.Key);
-                if (config.Type == ObjectTypeResource && config.Fid == 1)
+                if (config.Type == ObjectTypeResource && config.Fid == Resource.Gold)
                 {
                     errorCode = ServerErrorCode.GOLD_NOT_ENOUGH;
                 }

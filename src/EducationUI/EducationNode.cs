@@ -502,11 +502,11 @@ namespace EducationUI
         
         private void onChangeResource(int id)
         {
-            if (id == 1)
+            if (id == Resource.Gold)
             {
                 updateGoldUI();
             }
-            else if (id == 2)
+            else if (id == Resource.Gem)
             {
                 updateGemUI();
             }

@@ -27,8 +27,8 @@ namespace EducationUI
             mainData.increaseTimeEvent += companyDataRoot_increaseTimeEvent;
             companyDataRoot_increaseTimeEvent();
 
-            goldNode.reload(this.mainNode, mainData.getResourceData(1));
-            gemNode.reload(this.mainNode, mainData.getResourceData(2));
+            goldNode.reload(this.mainNode, mainData.getResourceData(Resource.Gold));
+            gemNode.reload(this.mainNode, mainData.getResourceData(Resource.Gem));
             energyNode.reload(this.mainNode, mainData.energyData);
         }
 
