@@ -82,7 +82,7 @@ public partial class EducationData
 
     void activity_unlockCompanyOverEvent(CompanyData companyData)
     {
-        if (companyData.status != 3)
+        if (companyData.status != CompanyData.UnlockOver)
         {
             return;
         }

@@ -5,7 +5,7 @@ public partial class EducationData
 {
     public IdolDataRoot idolDataRoot { get { return DataHandler<IdolDataHandler>.Instance.dataRoot; } }
     public List<IdolData> unlockIdolDatas { get; private set; }
-    public List<IdolData> idleIdolDatas { get { return idolDataRoot.dataList.FindAll(x => x.status == 2); } }
+    public List<IdolData> idleIdolDatas { get { return idolDataRoot.dataList.FindAll(x => x.status == IdolStatus.Unlock); } }
 
     public event Action<IdolData> hireIdolEvent;
     public event Action<IdolData> fireIdolEvent;
@@ -20,7 +20,7 @@ public partial class EducationData
     public void startIdol()
     {
         idolStarMap = new Dictionary<int, int>();
-        unlockIdolDatas = idolDataRoot.dataList.FindAll(x => x.status != 1);
+        unlockIdolDatas = idolDataRoot.dataList.FindAll(x => x.status != IdolStatus.Lock);
     }
 
     public void stopIdol()

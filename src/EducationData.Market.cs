@@ -36,7 +36,7 @@ public partial class EducationData
 
     void refreshMarket()
     {
-        marketData = marketDataRoot.dataList.Find(x => x.status == 2);
+        marketData = marketDataRoot.dataList.Find(x => x.status == MarketStatus.Unlock);
         if (marketData == null)
         {
             marketData = marketDataRoot.dataList.getRandomOne(false);

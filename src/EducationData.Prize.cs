@@ -92,7 +92,7 @@ public partial class EducationData
         {
             return;
         }
-        if (companyData.status != 3)
+        if (companyData.status != CompanyData.UnlockOver)
         {
             return;
         }
@@ -144,11 +144,11 @@ public partial class EducationData
             if (prizeData.increaseTime(companyDataRoot))
             {
                 reloadCurPrize();
-                if (prizeData.status == 3)
+                if (prizeData.status == PrizeStatus.Stay)
                 {
                     stayPrizeEvent?.Invoke(prizeData);
                 }
-                else if (prizeData.status == 5)
+                else if (prizeData.status == PrizeStatus.Over)
                 {
                     overPrizeEvent?.Invoke(prizeData);
                 }
@@ -170,7 +170,7 @@ public partial class EducationData
 
     public int runPrize(PrizeData prizeData, int rank)
     {
-        if (prizeData.status != 3)
+        if (prizeData.status != PrizeStatus.Stay)
         {
             return IC.NotFound;
         }
@@ -182,7 +182,7 @@ public partial class EducationData
 
     public void claimPrizeReward(PrizeData prizeData)
     {
-        if (prizeData.status != 4)
+        if (prizeData.status != PrizeStatus.Rank)
         {
             return;
         }

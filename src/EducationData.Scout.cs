@@ -63,7 +63,7 @@ public partial class EducationData
         ScoutData scoutData = null;
         foreach (var item in scoutDataRoot.dataList)
         {
-            if (item.status == 3)
+            if (item.status == ScoutStatus.Select)
             {
                 scoutData = item;
                 break;
@@ -122,7 +122,7 @@ public partial class EducationData
 
     public IdolData selectIdolByScout(ScoutData scoutData, IdolData idolData)
     {
-        if (scoutData.status != 3)
+        if (scoutData.status != ScoutStatus.Select)
         {
             return null;
         }

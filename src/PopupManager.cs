@@ -160,8 +160,8 @@ internal sealed class PopupManager : SingletonData<PopupManager>
             // qualify is dropped, not retried.
             RemovePopupOption(PopupNodeOption.UpgradeCompany);
             CompanyData comp = EducationUI.EducationNode.Instance.mainData.currentCompanyData;
-            // Only status 2 opens the upgrade window.
-            if (comp != null && comp.status == 2)
+            // Only the Unlock status opens the upgrade window.
+            if (comp != null && comp.status == CompanyData.Unlock)
             {
                 CompanyUpgradeWindow wnd = new CompanyUpgradeWindow();
                 PopupManager.Instance.ShowWindow(wnd);
@@ -173,8 +173,8 @@ internal sealed class PopupManager : SingletonData<PopupManager>
         {
             RemovePopupOption(PopupNodeOption.JoinPrize);
             PrizeData data = EducationUI.EducationNode.Instance.mainData.curPrizeData;
-            // Only status 3 opens the prize window; the flag is already gone either way.
-            if (data != null && data.status == 3)
+            // Only the Stay status opens the prize window; the flag is already gone either way.
+            if (data != null && data.status == PrizeStatus.Stay)
             {
                 PrizeWindow wnd = new PrizeWindow(data);
                 PopupManager.Instance.ShowWindow(wnd);

@@ -94,7 +94,7 @@ namespace EducationUI
         {
             foreach (var monthNode in _monthNodes)
             {
-                if (monthNode.prizeData != null && monthNode.prizeData.status != 5)
+                if (monthNode.prizeData != null && monthNode.prizeData.status != PrizeStatus.Over)
                 {
                     return monthNode;
                 }
