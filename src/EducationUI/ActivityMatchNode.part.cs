@@ -20,12 +20,8 @@ namespace EducationUI
 
         public void reload(EducationNode mainNode, ActivityObject activityObject)
         {
+            onGObjectDestroy();
             this.mainNode = mainNode;
-
-            if (this.activityObject != null)
-            {
-                this.activityObject.changeMatchEvent -= changeMatchEvent;
-            }
 
             this.activityObject = activityObject;
 
