@@ -18,10 +18,7 @@ public class Contact2D
         // The contact buffer is borrowed from the DataUtils pool and handed back once averaged, so
         // updateContactPoint must not keep a reference to it.
         ContactPoint2D[] contacts = SingletonData<DataUtils>.Instance.popContactPoint2D();
-        int count = other.GetContacts(contacts);
-        ContactPoint2D[] used = new ContactPoint2D[count];
-        System.Array.Copy(contacts, used, count);
-        updateContactPoint(used);
+        updateContactPoint(contacts, other.GetContacts(contacts));
         SingletonData<DataUtils>.Instance.pushContactPoint2D(contacts, true);
         updateOtherColliderName();
     }
@@ -31,7 +28,8 @@ public class Contact2D
         ownUnit = ownObject;
         otherUnit = coll.gameObject.GetComponent<UnitNode>().unit;
         otherCollider = coll.collider;
-        updateContactPoint(coll.contacts);
+        ContactPoint2D[] contacts = coll.contacts;
+        updateContactPoint(contacts, contacts == null ? 0 : contacts.Length);
         updateOtherColliderName();
     }
 
@@ -45,25 +43,25 @@ public class Contact2D
     }
 
     /// <summary>
-    /// Averages the contact points, so (0,0) and (2,4) give (1,2), and z is always 0. A null or
-    /// empty array gives the zero vector.
+    /// Averages the first count contact points, so (0,0) and (2,4) give (1,2), and z is always 0. A
+    /// null array or a count of 0 gives the zero vector.
     /// </summary>
-    void updateContactPoint(ContactPoint2D[] contacts)
+    void updateContactPoint(ContactPoint2D[] contacts, int count)
     {
-        if(contacts == null || contacts.Length == 0)
+        if(contacts == null || count == 0)
         {
             contactPoint = Vector3.zero;
             return;
         }
         float xSum = 0;
         float ySum = 0;
-        foreach(ContactPoint2D item in contacts)
+        for(int i = 0; i < count; i++)
         {
-            Vector2 point = item.point;
+            Vector2 point = contacts[i].point;
             xSum += point.x;
             ySum += point.y;
         }
-        contactPoint = new Vector3(xSum, ySum) / contacts.Length;
+        contactPoint = new Vector3(xSum, ySum) / count;
     }
 
     void updateOtherColliderName()
