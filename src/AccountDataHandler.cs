@@ -23,6 +23,7 @@ public class AccountDataHandler : SimpleDataHandler<AccountConfigRoot,AccountDat
             return;
         }
         this.configRoot.initialize(parameters);
+        this.dataRoot.switchData.reloadByData(this.dataRoot.switchData.toCacheData(), this.configRoot.switchConfig);
     }
 	    
 }
