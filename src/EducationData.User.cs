@@ -65,6 +65,6 @@ public partial class EducationData
 
     void onChangeLevelEvent(int level)
     {
-        saveUnlockSystem();
+        UnlockSystem_ChangeLevelAction(level);
     }
 }
