@@ -305,7 +305,7 @@ namespace GuideUI
 
                 point = targetObj.TransformPoint(point, GRoot.inst);
                 point = GRoot.inst.TransformPoint(point, this);
-            }else if (guideGesture.gesturesType == GesturesType.Left)
+            }else if (guideGesture.gesturesType == GesturesType.Left || guideGesture.gesturesType == GesturesType.LeftOblique)
             {
                 var topX = targetObj.width * 1.2f;
                 var topY = targetObj.height * 0.5f;
